@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace DFExtensTest
+{
+    public partial class App : Application
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using System;
+
+namespace SOLRELIO.GalreVik.Core {
+    [Serializable]
+    public class CategorieFournisseur : CategorieTiers {
+    }
+}

@@ -1,0 +1,47 @@
+using SOLRELIO.GalreVik.Core;
+using NHibernate.Type;
+using System;
+
+namespace SOLRELIO.GalreVik.Data
+{
+    /// <summary>
+    /// Stores SpecDedEnum as "S" or "D".
+    /// </summary>
+    public class SpecDedHandler : EnumStringType
+    {
+        public SpecDedHandler() : base(typeof(SpecDedEnum))
+        {
+
+        }
+
+        public override object GetValue(object code)
+        {
+            if (code == null)
+                return string.Empty;
+            switch ((SpecDedEnum)code)
+            {
+                case SpecDedEnum.Special:
+                    return "S";
+                case SpecDedEnum.Deductible:
+                    return "D";
+            }
+            // Unlisted values save as empty, which reads back as Special.
+            return string.Empty;
+        }
+
+        public override object GetInstance(object code)
+        {
+            switch (code.ToString().Trim().ToUpper())
+            {
+                case "D":
+                    return SpecDedEnum.Deductible;
+                case "S":
+                    return SpecDedEnum.Special;
+                default:
+                    // Anything but "D" reads as Special.
+                    return SpecDedEnum.Special;
+            }
+        }
+
+    }
+}
