@@ -410,7 +410,7 @@ namespace SOLRELIO.Expressions
 			CheckThereIsEnoughPendingValue(2);
 			double operand2 = PopValue();
 			double operand1 = PopValue();
-			return operand1 > operand2;
+			return operand1 >= operand2;
 		}
 
 		#region Fonctions

@@ -289,7 +289,7 @@ namespace SOLRELIO.Special
             const byte J = 0x1A; // 0011010
 
             // Indexed by the first digit. Each entry supplies five bits, read from 0x10 downward.
-            var leftOddTable = new byte[] { A, B, D, E, H, C, F, I, J, G };
+            var leftOddTable = new byte[] { A, B, C, D, E, F, G, H, I, J };
 
             #endregion
 
