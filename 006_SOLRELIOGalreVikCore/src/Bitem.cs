@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using SOLRELIO.GalreVik.Core.Validation;
+using SOLRELIO.ComponentModel;
 
 namespace SOLRELIO.GalreVik.Core
 {

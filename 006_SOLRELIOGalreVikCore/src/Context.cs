@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using SOLRELIO.GalreVik.Core.Properties;
 using System.Data.SqlClient;
-using SOLRELIO.GalreVik.Core.Policy;
 using System.Diagnostics.Tracing;
-using SOLRELIO.GalreVik.Core.Map;
 using SOLRELIO.GalreVik.Core.Repositories;
 
 namespace SOLRELIO.GalreVik.Core

@@ -1,5 +1,5 @@
 using System;
-
+using SOLRELIO.ComponentModel;
 
 namespace SOLRELIO.GalreVik.Core
 {

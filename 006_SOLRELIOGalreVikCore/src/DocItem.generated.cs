@@ -563,7 +563,7 @@ namespace SOLRELIO.GalreVik.Core
 
 			// A null or zero rate counts as 1, so amounts pass through unchanged and the division
 			// never fails.
-			decimal taux = DecimalEx.NullOrZeroAsOne(this.Document.TauxDevise);
+			decimal taux = SOLRELIO.DecimalEx.NullOrZeroAsOne(this.Document.TauxDevise);
 			// Converted amounts take the currency's decimals, or the document decimals when there
 			// is no currency.
 			int nbDecDev = this.Document.Devise?.NbrDecimales ?? nbDecDoc;

@@ -144,4 +144,60 @@ namespace SOLRELIO.GalreVik.Core
         TransfertStock,
         Financier
     }
+
+    /// <summary>Stored as a number.</summary>
+    public enum EnvEdocMode
+    {
+        Aucun,
+        Mail,
+        Edi
+    }
+
+    /// <summary>Stored as a number.</summary>
+    public enum DocItemStyle
+    {
+        Normal,
+        Gras,
+        Italique
+    }
+
+    /// <summary>Stored as a number.</summary>
+    public enum DeliveryModeEnum
+    {
+        Enlevement,
+        Livraison,
+        Expedition
+    }
+
+    /// <summary>
+    /// How a journal numbers its documents. Never keeps a running counter in the journal
+    /// (NumProchainDocument), which is also the default; Month and Year restart each period.
+    /// </summary>
+    public enum NewNumDocMode
+    {
+        Never = 0,
+        Month = 1,
+        Year = 2,
+        Default = Never
+    }
+
+    /// <summary>The entities that get a bar code; CodeBarManager indexes its regions by this order.</summary>
+    public enum EanEntityType
+    {
+        Article,
+        Tiers,
+        Document,
+        Casier
+    }
+}
+
+namespace SOLRELIO.GalreVik.Core.Enums
+{
+    /// <summary>Discriminator of the discount families.</summary>
+    public enum EnumFamilleRemise
+    {
+        Tout,
+        Client,
+        Fournisseur
+    }
 }

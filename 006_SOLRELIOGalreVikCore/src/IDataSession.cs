@@ -59,5 +59,8 @@ namespace SOLRELIO.GalreVik.Core
         void Insert(object bitem);
         void Update(object bitem);
         void Delete(object bitem);
+
+        /// <summary>Deletes the entities that the query selects and returns their number.</summary>
+        int Delete(string query);
     }
 }

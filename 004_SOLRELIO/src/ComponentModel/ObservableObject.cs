@@ -65,12 +65,34 @@ namespace SOLRELIO.ComponentModel
         }
 
         /// <summary>
+        /// Sets a property value, raises PropertyChanged, then runs <paramref name="onChanged"/>;
+        /// nothing happens when the value is unchanged.
+        /// </summary>
+        protected bool SetProperty<T>(ref T field, T value, Action onChanged, string propertyName)
+        {
+            if (!this.SetPropertyInternal<T>(ref field, value, propertyName))
+                return false;
+            if (onChanged != null)
+                onChanged();
+            return true;
+        }
+
+        /// <summary>
+        /// Assigns the value and raises PropertyChanged without comparing with the current value.
+        /// </summary>
+        protected void SetPropertyNoTest<T>(ref T field, T value, string propertyName)
+        {
+            field = value;
+            this.RaisePropertyChanged(propertyName);
+        }
+
+        /// <summary>
         /// Internals the SetProperty.
         /// </summary>
         /// <param name="field">The field.</param>
         /// <param name="value">The value.</param>
         /// <param name="propertyName">Name of the property.</param>
-        protected internal bool SetPropertyInternal<T>(ref T field, T value, string propertyName)
+        protected bool SetPropertyInternal<T>(ref T field, T value, string propertyName)
         {
             // Returns false and raises no event when the value equals the current one, so repeated
             // assignments stay silent.

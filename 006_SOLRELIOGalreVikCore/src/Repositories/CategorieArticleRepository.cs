@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class CategorieArticleRepository : BitemRepository<CategorieArticle>
+	{
+		internal CategorieArticleRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class CategorieFournisseurRepository : BitemRepository<CategorieFournisseur>
+	{
+		internal CategorieFournisseurRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

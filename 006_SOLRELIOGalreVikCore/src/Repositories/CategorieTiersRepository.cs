@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class CategorieTiersRepository : BitemRepository<CategorieTiers>
+	{
+		internal CategorieTiersRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

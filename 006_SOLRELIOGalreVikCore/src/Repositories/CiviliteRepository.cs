@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class CiviliteRepository : BitemRepository<Civilite>
+	{
+		internal CiviliteRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class DelaiPaiementRepository : BitemRepository<DelaiPaiement>
+	{
+		internal DelaiPaiementRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class DeviseRepository : BitemRepository<Devise>
+	{
+		internal DeviseRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

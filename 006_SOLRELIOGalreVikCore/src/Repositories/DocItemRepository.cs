@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class DocItemRepository : BitemRepository<DocItem>
+	{
+		internal DocItemRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class DocumentRepository : BitemRepository<Document>
+	{
+		internal DocumentRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class FabricantRepository : BitemRepository<Tiers>
+	{
+		internal FabricantRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class FamilleRemiseArticleRepository : BitemRepository<FamilleRemiseArticle>
+	{
+		internal FamilleRemiseArticleRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

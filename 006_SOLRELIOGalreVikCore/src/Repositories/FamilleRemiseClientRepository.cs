@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class FamilleRemiseClientRepository : BitemRepository<FamilleRemiseClient>
+	{
+		internal FamilleRemiseClientRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class FamilleRemiseFournisseurRepository : BitemRepository<FamilleRemiseFournisseur>
+	{
+		internal FamilleRemiseFournisseurRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class FamilleRemiseTiersRepository : BitemRepository<FamilleRemiseTiers>
+	{
+		internal FamilleRemiseTiersRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class ImputationAchatRepository : BitemRepository<ImputationAchat>
+	{
+		internal ImputationAchatRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class ImputationGenRepository : BitemRepository<ImputationGen>
+	{
+		internal ImputationGenRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class ImputationRepository : BitemRepository<Imputation>
+	{
+		internal ImputationRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

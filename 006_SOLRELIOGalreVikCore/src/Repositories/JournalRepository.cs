@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class JournalRepository : BitemRepository<Journal>
+	{
+		internal JournalRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

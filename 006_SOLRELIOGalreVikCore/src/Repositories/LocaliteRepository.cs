@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class LocaliteRepository : BitemRepository<Localite>
+	{
+		internal LocaliteRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

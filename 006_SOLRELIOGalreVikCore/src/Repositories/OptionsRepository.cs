@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class OptionsRepository : BitemRepository<Options>
+	{
+		internal OptionsRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class ParamSocRepository : BitemRepository<ParamSoc>
+	{
+		internal ParamSocRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

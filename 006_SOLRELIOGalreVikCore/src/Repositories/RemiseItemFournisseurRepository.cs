@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class RemiseItemFournisseurRepository : BitemRepository<RemiseItemFournisseur>
+	{
+		internal RemiseItemFournisseurRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

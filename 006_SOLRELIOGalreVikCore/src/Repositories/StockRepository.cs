@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class StockRepository : BitemRepository<Stock>
+	{
+		internal StockRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

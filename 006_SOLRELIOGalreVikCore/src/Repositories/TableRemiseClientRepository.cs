@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class TableRemiseClientRepository : BitemRepository<TableRemiseClient>
+	{
+		internal TableRemiseClientRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class TvaAchatRepository : BitemRepository<TvaAchat>
+	{
+		internal TvaAchatRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class TvaRepository : BitemRepository<Tva>
+	{
+		internal TvaRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}

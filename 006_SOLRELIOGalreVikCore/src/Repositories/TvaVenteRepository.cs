@@ -1,0 +1,10 @@
+namespace SOLRELIO.GalreVik.Core.Repositories
+{
+	public class TvaVenteRepository : BitemRepository<TvaVente>
+	{
+		internal TvaVenteRepository(Context context)
+			: base(context)
+		{
+		}
+	}
+}
