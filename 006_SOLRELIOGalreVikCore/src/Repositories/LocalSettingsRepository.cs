@@ -14,5 +14,10 @@ namespace SOLRELIO.GalreVik.Core.Repositories
 		{
 			return new LocalSettings(Context.Dossier.Name);
 		}
+
+		public void Save(LocalSettings settings)
+		{
+			settings.Save();
+		}
 	}
 }
