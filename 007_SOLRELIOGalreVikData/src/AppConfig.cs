@@ -63,7 +63,7 @@ namespace SOLRELIO.GalreVik.Data
 			string fullConnectionString)
 		{
 			// Registry strings carry OLE DB keys that are stripped before returning.
-			var b = new OleDbConnectionStringBuilder(fullConnectionString);
+			var b = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = fullConnectionString };
 			b.Remove("provider");
 			b.Remove("datatypecompatibility");
 			return b.ConnectionString;

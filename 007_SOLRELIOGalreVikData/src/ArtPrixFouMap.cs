@@ -11,6 +11,7 @@ namespace SOLRELIO.GalreVik.Data
 			Table("ArtPrixFou");
 
 			References(x => x.Article, "IdArticle");
+			References(x => x.Fournisseur, "IdFournisseur");
 			// Unique applies across the whole table, not per article, so two articles cannot share
 			// a supplier reference.
 			Map(x => x.RefArtFou).Length(REFARTFOU_LENGTH).Unique();

@@ -9,7 +9,7 @@ namespace SOLRELIO.GalreVik.Data
 		{
             // Rows whose TypeTiers column equals the Client enum value load as CategorieClient;
             // changing the enum value orphans existing rows.
-            DiscriminatorValue((int)TypeTiers.Client);
+            DiscriminatorValue((int)TypeTiersEnum.Client);
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace SOLRELIO.GalreVik.Data
 		{
             // Rows whose TypeTiers column equals the Fournisseur enum value load as
             // CategorieFournisseur.
-            DiscriminatorValue((int)TypeTiers.Fournisseur);
+            DiscriminatorValue((int)TypeTiersEnum.Fournisseur);
 		}
 	}
 }

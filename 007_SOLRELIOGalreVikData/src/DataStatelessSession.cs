@@ -165,6 +165,15 @@ namespace SOLRELIO.GalreVik.Data
 
             _session.Delete(entity);
         }
+
+        public int Delete(string query)
+        {
+            // Deletes each entity that the HQL query returns, as a stateful session does.
+            var entities = _session.CreateQuery(query).List();
+            foreach (var entity in entities)
+                _session.Delete(entity);
+            return entities.Count;
+        }
         #endregion
 
 

@@ -1,5 +1,6 @@
 using SOLRELIO.GalreVik.Core;
 using SOLRELIO.GalreVik.Data.Mapping.Conventions;
+using SOLRELIO.GalreVik.Data.Mapping.Types;
 using SOLRELIO.Special;
 using FluentNHibernate.Conventions;
 using FluentNHibernate.Conventions.Instances;
@@ -34,17 +35,9 @@ namespace SOLRELIO.GalreVik.Data
             {
                 instance.CustomType<EAN13Handler>();
             }
-            else if (type == typeof(UsageJouEnum))
-            {
-                instance.CustomType<UsageJouHandler>();
-            }
             else if (type == typeof(SpecDedEnum))
             {
                 instance.CustomType<SpecDedHandler>();
-            }
-            else if (type == typeof(DocStatut))
-            {
-                instance.CustomType<DocStatutHandler>();
             }
             else if (type.IsEnum)
             {

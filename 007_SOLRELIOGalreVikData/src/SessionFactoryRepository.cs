@@ -80,8 +80,8 @@ namespace SOLRELIO.GalreVik.Data
            FluentConfiguration cfg = Fluently.Configure()
                 .Database(MsSqlConfiguration.MsSql2012.ConnectionString(CurrentConnectionString))
                     .Mappings(m => m.FluentMappings
-                        .AddFromAssemblyOf<Mapping.EntityMaps.UtilisateurMap>()
-                        .Conventions.Add<Mapping.Conventions.GalreVikConvention>())
+                        .AddFromAssemblyOf<UtilisateurMap>()
+                        .Conventions.Add<GalreVikConvention>())
                             .ExposeConfiguration(SetListeners);
 
             if (create)

@@ -20,9 +20,9 @@ namespace SOLRELIO.GalreVik.Data
                 return string.Empty;
             switch ((SpecDedEnum)code)
             {
-                case SpecDedEnum.Special:
+                case SpecDedEnum.Specifiee:
                     return "S";
-                case SpecDedEnum.Deductible:
+                case SpecDedEnum.Deduite:
                     return "D";
             }
             // Unlisted values save as empty, which reads back as Special.
@@ -34,12 +34,12 @@ namespace SOLRELIO.GalreVik.Data
             switch (code.ToString().Trim().ToUpper())
             {
                 case "D":
-                    return SpecDedEnum.Deductible;
+                    return SpecDedEnum.Deduite;
                 case "S":
-                    return SpecDedEnum.Special;
+                    return SpecDedEnum.Specifiee;
                 default:
                     // Anything but "D" reads as Special.
-                    return SpecDedEnum.Special;
+                    return SpecDedEnum.Specifiee;
             }
         }
 

@@ -95,7 +95,7 @@ namespace SOLRELIO.GalreVik.Data
 
             // Adresses de livraison
             HasMany(x => x.Adresses)
-                .KeyColumn("IdAdresse")
+                .KeyColumn("IdTiers")
                 .Inverse()
                 .Cascade.AllDeleteOrphan()
                 .OrderBy("Nom");
