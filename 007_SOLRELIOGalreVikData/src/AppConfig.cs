@@ -11,6 +11,21 @@ namespace SOLRELIO.GalreVik.Data
 		private static readonly string _galreVikRegKeyBase =
 			@"Software\Northwind Software\GalreVik\";
 		
+		/// <summary>
+		/// True when the appSettings key "GalreVik.Database" is "PostgreSQL": the dossiers are then
+		/// PostgreSQL databases (through Npgsql) instead of SQL Server ones.
+		/// </summary>
+		public static bool UsePostgreSql =>
+			string.Equals(ConfigurationManager.AppSettings["GalreVik.Database"], "PostgreSQL", System.StringComparison.OrdinalIgnoreCase);
+
+		/// <summary>A new, closed connection of the chosen database.</summary>
+		public static System.Data.Common.DbConnection CreateConnection(string connectionString)
+		{
+			if (UsePostgreSql)
+				return new Npgsql.NpgsqlConnection(connectionString);
+			return new System.Data.SqlClient.SqlConnection(connectionString);
+		}
+
 		public static string[] GetDossiersNames()
 		{
 			// Dossiers come from two sources: config connection strings whose provider name is

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
+using System.Data.Common;
 
 namespace SOLRELIO.GalreVik.Data
 {
@@ -42,6 +42,13 @@ INNER JOIN INFORMATION_SCHEMA.COLUMNS col ON col.TABLE_NAME = cdb.TableName AND 
 WHERE cdb.TableName = @tableName
 ORDER BY cdb.Ordre
 ";
+        // PostgreSQL keeps unquoted names in lower case in its catalog.
+        private static readonly string _templatePostgreSql = @"SELECT cdb.FieldName, col.data_type::text
+FROM ChampsExtDB cdb
+INNER JOIN information_schema.columns col ON col.table_name = lower(cdb.TableName) AND col.column_name = lower(cdb.FieldName)
+WHERE cdb.TableName = @tableName
+ORDER BY cdb.Ordre
+";
         /// <summary>
         /// Opens its own connection on the current connection string, outside any NHibernate
         /// session. Returns an empty array when the table has no extended fields.
@@ -49,15 +56,18 @@ ORDER BY cdb.Ordre
         public static ExtField[] GetAttributsExt(string tableName)
         {
             List<ExtField> lst = new List<ExtField>();
-            using (var conn = new SqlConnection(SessionFactoryRepository.CurrentConnectionString))
+            using (var conn = AppConfig.CreateConnection(SessionFactoryRepository.CurrentConnectionString))
             {
                 conn.Open();
                 using (var cmd = conn.CreateCommand())
                 {
-                    cmd.CommandText = _template;
+                    cmd.CommandText = AppConfig.UsePostgreSql ? _templatePostgreSql : _template;
                     // A null table name is sent as an empty string, which the query treats as any
                     // other name.
-                    cmd.Parameters.AddWithValue("@tableName", tableName ?? string.Empty);
+                    var p = cmd.CreateParameter();
+                    p.ParameterName = "@tableName";
+                    p.Value = tableName ?? string.Empty;
+                    cmd.Parameters.Add(p);
                     using (var dr = cmd.ExecuteReader())
                     {
                         while (dr.Read())
@@ -84,13 +94,19 @@ ORDER BY cdb.Ordre
                 case "varchar":
                 case "nvarchar":
                 case "ntext":
+                case "character":
+                case "character varying":
+                case "text":
                     return typeof(string);
                 case "date":
                 case "datetime":
+                case "timestamp without time zone":
                     return typeof(DateTime?);
                 case "uniqueidentifier":
+                case "uuid":
                     return typeof(Guid?);
                 case "int":
+                case "integer":
                     return typeof(int?);
                 case "long":
                 case "bigint":
@@ -102,8 +118,10 @@ ORDER BY cdb.Ordre
                 case "real":
                     return typeof(float?);
                 case "float":
+                case "double precision":
                     return typeof(double?);
                 case "bit":
+                case "boolean":
                     return typeof(bool?);
 
             }

@@ -78,7 +78,9 @@ namespace SOLRELIO.GalreVik.Data
            // Mappings and conventions come from the assembly holding UtilisateurMap; listeners are
            // attached on every build.
            FluentConfiguration cfg = Fluently.Configure()
-                .Database(MsSqlConfiguration.MsSql2012.ConnectionString(CurrentConnectionString))
+                .Database(AppConfig.UsePostgreSql
+                    ? (IPersistenceConfigurer)PostgreSQLConfiguration.PostgreSQL82.ConnectionString(CurrentConnectionString)
+                    : MsSqlConfiguration.MsSql2012.ConnectionString(CurrentConnectionString))
                     .Mappings(m => m.FluentMappings
                         .AddFromAssemblyOf<UtilisateurMap>()
                         .Conventions.Add<GalreVikConvention>())

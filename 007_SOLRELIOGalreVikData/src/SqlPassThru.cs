@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using SOLRELIO.GalreVik.Core;
-using System.Data.SqlClient;
+using System.Data.Common;
 
 namespace SOLRELIO.GalreVik.Data
 {
@@ -30,14 +30,14 @@ namespace SOLRELIO.GalreVik.Data
 
             // A fresh connection is opened and closed per call; the reader is consumed fully
             // before disposal.
-            using (SqlConnection cn = new SqlConnection(_connectionString))
+            using (DbConnection cn = AppConfig.CreateConnection(_connectionString))
             {
-                using (SqlCommand cmd = cn.CreateCommand())
+                using (DbCommand cmd = cn.CreateCommand())
                 {
                     cmd.CommandText = @"SELECT Ide, NomAbrege, Denomination FROM ParametresSociete ORDER BY Ide";
                     cn.Open();
 
-                    using (SqlDataReader reader = cmd.ExecuteReader())
+                    using (DbDataReader reader = cmd.ExecuteReader())
                     {
                         while (reader.Read())
                         {

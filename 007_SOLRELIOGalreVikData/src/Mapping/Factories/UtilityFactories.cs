@@ -80,7 +80,7 @@ namespace SOLRELIO.GalreVik.Data.Mapping.Factories
 
                 int[] range = GetNumDocRange(Mode, dateDoc);
                 // The same command is reused, so @IdJournal stays bound for the second statement.
-                cmd.CommandText = GetCommandText(Mode);
+                cmd.CommandText = AppConfig.UsePostgreSql ? GetCommandTextPostgreSql(Mode) : GetCommandText(Mode);
 
                 p = cmd.CreateParameter();
                 p.DbType = DbType.Int32;
@@ -102,6 +102,10 @@ namespace SOLRELIO.GalreVik.Data.Mapping.Factories
                 p.Value = 0;
                 p.Direction = ParameterDirection.Output;
                 cmd.Parameters.Add(p);
+
+                // PostgreSQL has no output parameters: its statement returns the number.
+                if (AppConfig.UsePostgreSql)
+                    return Convert.ToInt32(cmd.ExecuteScalar());
 
                 // In Never mode the read and increment happen in one batch inside the session's
                 // transaction.
@@ -139,6 +143,29 @@ AND NumDoc Between @NumDocMin and @NumDocMax
         /// <summary>
         /// Returns {min, max}; Never returns {0, 0}, which its query does not use.
         /// </summary>
+        /// <summary>
+        /// The same work as GetCommandText, as PostgreSQL statements that return the number.
+        /// </summary>
+        private static string GetCommandTextPostgreSql(NewNumDocMode mode)
+        {
+            switch (mode)
+            {
+                case NewNumDocMode.Never:
+                    return
+                        @"UPDATE Journaux SET NumProchainDocument = NumProchainDocument + 1 WHERE IdJournal = @IdJournal
+RETURNING NumProchainDocument - 1";
+                case NewNumDocMode.Month:
+                case NewNumDocMode.Year:
+                    return
+                        @"SELECT COALESCE(max(NumDoc), @NumDocMin) + 1
+FROM Documents
+WHERE IdJournal = @IdJournal
+AND NumDoc BETWEEN @NumDocMin AND @NumDocMax";
+                default:
+                    throw new ArgumentOutOfRangeException("mode");
+            }
+        }
+
         private static int[] GetNumDocRange(NewNumDocMode mode, DateTime dateDoc)
         {
             int min, max;
@@ -224,7 +251,7 @@ AND NumDoc Between @NumDocMin and @NumDocMax
             using (IDbCommand cmd = CreateCommand())
             {
                 cmd.CommandType = CommandType.Text;
-                cmd.CommandText = GetCommandText(_entityType);
+                cmd.CommandText = AppConfig.UsePostgreSql ? GetCommandTextPostgreSql(_entityType) : GetCommandText(_entityType);
                 IDbDataParameter p = cmd.CreateParameter();
                 p.DbType = DbType.String;
                 p.Size = 2;
@@ -239,6 +266,9 @@ AND NumDoc Between @NumDocMin and @NumDocMax
                 p.Value = null;
                 p.Direction = ParameterDirection.Output;
                 cmd.Parameters.Add(p);
+                // PostgreSQL has no output parameters: its statement returns the code.
+                if (AppConfig.UsePostgreSql)
+                    return cmd.ExecuteScalar() as string;
                 cmd.ExecuteNonQuery();
                 // A NULL result, when no code matches, comes back as a non-string and becomes
                 // null.
@@ -303,6 +333,34 @@ WHERE CodeBar LIKE @Region + '{0}'
 FROM Casiers
 WHERE CodeBar LIKE @Region + '{0}'
 ", PLAGE_OPTIONNELLE);
+
+                default:
+                    throw new ArgumentOutOfRangeException("entityType");
+            }
+        }
+
+        /// <summary>
+        /// The same work as GetCommandText, as PostgreSQL statements that return the code.
+        /// </summary>
+        private static string GetCommandTextPostgreSql(EanEntityType entityType)
+        {
+            const string PLAGE_OPTIONNELLE = "'^' || @Region || '[0-9]{11}$'";
+
+            switch (entityType)
+            {
+                case EanEntityType.Article:
+                    return @"SELECT ProchainCodebar FROM Options WHERE Ide = 1";
+
+                case EanEntityType.Tiers:
+                    return string.Format(@"SELECT Max(CodeBar)
+FROM (SELECT CodeBar FROM Tiers UNION SELECT CodeBar FROM Contacts) AllTiers
+WHERE CodeBar ~ ({0})", PLAGE_OPTIONNELLE);
+
+                case EanEntityType.Document:
+                    return string.Format(@"SELECT Max(CodeBar) FROM Documents WHERE CodeBar ~ ({0})", PLAGE_OPTIONNELLE);
+
+                case EanEntityType.Casier:
+                    return string.Format(@"SELECT Max(CodeBar) FROM Casiers WHERE CodeBar ~ ({0})", PLAGE_OPTIONNELLE);
 
                 default:
                     throw new ArgumentOutOfRangeException("entityType");
