@@ -196,7 +196,7 @@ namespace SOLRELIO.GalreVik.Extensions.ExtViews
             }
 
             var result = MessageBox.Show(Properties.Resources.QstSaveBitem,
-                                         "Text", 
+                                         Text, 
                                          MessageBoxButtons.YesNoCancel, 
                                          MessageBoxIcon.Question);
 

@@ -1,5 +1,6 @@
 using System.Linq.Expressions;
 
+using SOLRELIO.ComponentModel;
 using SOLRELIO.GalreVik.Core;
 
 namespace SOLRELIO.GalreVik.Extensions.ExtViews
