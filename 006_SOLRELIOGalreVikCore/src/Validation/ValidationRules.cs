@@ -58,14 +58,15 @@ namespace SOLRELIO.GalreVik.Core.Validation
         }
     }
 
+    /// <summary>An e-mail address, by the rule of 004's EmailAttribute.</summary>
     public class EmailAttribute : ValidationRuleAttribute
     {
-        static readonly Regex _email = new Regex(@"^[^@\s;,]+@[^@\s;,]+\.[^@\s;,.]+$");
+        static readonly SOLRELIO.ComponentModel.Validation.EmailAttribute _email = new SOLRELIO.ComponentModel.Validation.EmailAttribute();
 
         public override ValidationResult Validate(object value)
         {
             var text = value as string;
-            if (!string.IsNullOrEmpty(text) && !_email.IsMatch(text.Trim()))
+            if (!_email.IsValid(text))
                 return new ValidationResult(string.Format("L'adresse e-mail « {0} » n'est pas valide.", text));
             return ValidationResult.Valid;
         }
