@@ -99,6 +99,13 @@ namespace SOLRELIO.GalreVik.Tests
             Assert.Equal(new DateTime(2024, 3, 10), DelaiPaiement.GetDateEcheance(doc, "30X10"));
             Assert.Equal(doc, DelaiPaiement.GetDateEcheance(doc, "abc"));
             Assert.Equal(doc, DelaiPaiement.GetDateEcheance(doc, null));
+
+            var document = new Document(new Journal { TypeJou = new JouType { UsageJou = UsageJouEnum.Client } }, new Options(), 1);
+            document.DateDoc = new DateTime(2026, 1, 15);
+            document.DateEcheance = new DateTime(2026, 2, 14);
+            Assert.Equal("30", document.DelaiPaiement);
+            document.DateDoc = new DateTime(2026, 1, 20);
+            Assert.Equal(new DateTime(2026, 2, 19), document.DateEcheance);
         }
 
         [Fact]
@@ -124,12 +131,13 @@ namespace SOLRELIO.GalreVik.Tests
         {
             var message = "test " + Guid.NewGuid();
             LogManager.LogError(new InvalidOperationException("boom"), message);
+            LogManager.LogError(new InvalidOperationException("second"), message);
             var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "GalreVik", string.Format("GalreVik {0:yyyy.MM.dd}.log", DateTime.Today));
             var text = File.ReadAllText(file);
             var line = text.Substring(text.IndexOf(message) - 33, 33);
             Assert.Matches(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d : \*\*\*Error : $", line);
             Assert.Equal(DateTime.Now.Hour, int.Parse(line.Substring(11, 2)));
-            Assert.Contains("System.InvalidOperationException: boom", text);
+            Assert.Matches(@"System.InvalidOperationException: boom\r\n\d{4}-\d\d-\d\d \d\d:\d\d:\d\d : \*\*\*Error : " + message, text);
         }
 
         [Theory]

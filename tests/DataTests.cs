@@ -75,6 +75,16 @@ namespace SOLRELIO.GalreVik.Tests
                 Assert.Equal("Q1", context.Stocks.Get(s => s.Code == "Q1").Code);
                 Assert.Equal(3L, Convert.ToInt64(context.SqlQuery("SELECT count(*) FROM Stocks WHERE Code LIKE 'Q%'")[0]));
 
+                var fournisseur = NewClient(context, "QFOU");
+                fournisseur.IsCli = false;
+                fournisseur.IsFou = true;
+                context.Save(NewClient(context, "QCLI"));
+                context.Save(fournisseur);
+                Assert.Equal(new[] { "QCLI" }, context.Clients.GetList(t => t.Alias.IsLike("Q%")).Select(t => t.Alias).ToArray());
+                Assert.Equal(new[] { "QFOU" }, context.Fournisseurs.GetList(t => t.Alias.IsLike("Q%"), t => t.Alias, OrderDirection.Asc).Select(t => t.Alias).ToArray());
+                Assert.Null(context.Fournisseurs.Get(t => t.Alias == "QCLI"));
+                Assert.DoesNotContain(context.Fournisseurs.GetList(), t => t.Alias == "QCLI");
+
                 context.Delete("from Stock s where s.Code like 'Q%'");
                 context.Flush();
                 Assert.Empty(context.Stocks.GetList(s => s.Code.IsLike("Q%")));

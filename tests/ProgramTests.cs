@@ -51,6 +51,9 @@ namespace SOLRELIO.GalreVik.Tests
                     var paramSoc = context.ParamSoc.Get();
                     Assert.Equal("Société de démonstration", paramSoc.Denomination);
                 }
+                dossier.SetPos(2);
+                using (var context = dossier.OpenContext())
+                    Assert.Equal("DEMO2", context.ParamSoc.Get().NomAbrege);
 
                 app.CloseDossier(dossier);
                 Assert.Empty(app.Dossiers);

@@ -178,7 +178,8 @@ namespace SOLRELIO.GalreVik.Core
 			// Returns null when no due date is given.
 			if (dateEcheance == null) return null;
 
-			return "Y";
+			// Nombre de jours entre la date du document et l'échéance, lu par GetDateEcheance.
+			return (dateEcheance.Value.Date - dateDoc.Date).Days.ToString();
 		}
 
         /// <summary>

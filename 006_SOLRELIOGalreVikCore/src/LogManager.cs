@@ -15,7 +15,7 @@ namespace SOLRELIO.GalreVik.Core {
 
             // Contenu de l'enregistrement à écrire dans le fichier log
             string log = string.Format(
-                "{0:yyyy-MM-dd HH:mm:ss} : ***Error : {1}\r\n{2}",
+                "{0:yyyy-MM-dd HH:mm:ss} : ***Error : {1}\r\n{2}\r\n",
                 DateTime.Now,
                 message,
                 ex);
