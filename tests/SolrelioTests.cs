@@ -31,6 +31,16 @@ namespace SOLRELIO.GalreVik.Tests
             Assert.Equal(1, solver.Eval("iif(x - 2, 1, 2)"));
             Assert.Equal(2, solver.Eval("iif(x - 3, 1, 2)"));
             Assert.Null(solver.Eval("null"));
+            vars.SetValue("qte", 3d);
+            Assert.Equal(1, solver.Eval("iif(qte >= 3, 1, 0)"));
+            vars.SetValue("qte", 2d);
+            Assert.Equal(0, solver.Eval("iif(qte >= 3, 1, 0)"));
+            Assert.Equal(1, solver.Eval("2 + 1 = 3"));
+            Assert.Equal(3, solver.Eval("(1 < 2) + (2 <= 2) + (1 <> 2) - (1 > 2)"));
+            Assert.Equal(3, solver.Eval("1 - -2"));
+            Assert.Equal(-6, solver.Eval("2 * -3"));
+            Assert.Equal(-6, solver.Eval("2 * (-3)"));
+            Assert.Equal(-1, solver.Eval("-2 + 1"));
             Assert.Equal("2 x 4 1 + * +", solver.PostFix("2 + x * (4 + 1)"));
         }
 
@@ -55,6 +65,14 @@ namespace SOLRELIO.GalreVik.Tests
             Assert.Equal(33, cells.GetValue("c"));
             ISolverCell b = cells["b"];
             Assert.False(b.IsValue);
+
+            cells.SetCell("d", "10 / (a - 3)");
+            Assert.Throws<ArgumentException>(() => cells["d"].Value);
+            Assert.True(cells["d"].IsErr);
+            Assert.Equal("Division par 0.", cells["d"].ErrorText);
+            cells.SetCell("a", 5);
+            Assert.Equal(5, cells["d"].Value);
+            Assert.False(cells["d"].IsErr);
 
             cells.SetCell("a", "c");
             Assert.Throws<Exception>(() => cells["c"].Value);
@@ -99,6 +117,7 @@ namespace SOLRELIO.GalreVik.Tests
             Assert.Equal(1m, ((decimal?)0m).NullOrZeroAsOne());
             Assert.Equal(new DateTime(2024, 2, 29), new DateTime(2024, 2, 10).EndOfMonth().Date);
             Assert.Equal(29, new DateTime(2024, 2, 10).LastDayOfMonth());
+            Assert.Equal("decimales", Assert.Throws<ArgumentOutOfRangeException>(() => MathHelper.Round(1m, 9)).ParamName);
             Assert.Equal(12.5m, DecimalEx.ParseOrNull("12.5", System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
@@ -201,12 +220,14 @@ namespace SOLRELIO.GalreVik.Tests
         {
             var file = Path.GetTempFileName();
             using (var sink = new SmtpSink())
+            using (var other = new SmtpSink("127.0.0.2"))
             {
                 NewEmail(sink.Port, file).Send();
-                new WebMailSmtpSender().Send(NewEmail(sink.Port, file));
-                Assert.Equal(2, sink.Messages.Count);
-                Assert.All(sink.Messages, m => Assert.Contains("Subject: Devis", m));
-                Assert.Equal(4, sink.Recipients.Count);
+                var email = NewEmail(other.Port, file);
+                email.SmtpServer = "127.0.0.2";
+                new WebMailSmtpSender().Send(email);
+                Assert.Equal(2, sink.Messages.Concat(other.Messages).Count(m => m.Contains("Subject: Devis")));
+                Assert.Equal(2, other.Recipients.Count);
             }
         }
 
@@ -232,6 +253,8 @@ namespace SOLRELIO.GalreVik.Tests
                 http.Answer = "KO\nbad password secret";
                 var ex = Assert.Throws<Exception>(() => sms.Send());
                 Assert.Equal("SMS not sent : bad password ******", ex.Message);
+                sms.Password = null;
+                Assert.Equal("SMS not sent : bad password secret", Assert.Throws<Exception>(() => sms.Send()).Message);
             }
         }
     }

@@ -11,13 +11,14 @@ namespace SOLRELIO.GalreVik.Tests
     /// <summary>A minimal SMTP sink on a free loopback port: accepts every message and keeps it.</summary>
     public sealed class SmtpSink : IDisposable
     {
-        readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+        readonly TcpListener _listener;
         public readonly List<string> Messages = new List<string>();
         public readonly List<string> Recipients = new List<string>();
         public int Port { get { return ((IPEndPoint)_listener.LocalEndpoint).Port; } }
 
-        public SmtpSink()
+        public SmtpSink(string address = "127.0.0.1")
         {
+            _listener = new TcpListener(IPAddress.Parse(address), 0);
             _listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
         }

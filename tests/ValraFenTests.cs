@@ -68,6 +68,15 @@ namespace SOLRELIO.GalreVik.Tests
             Assert.DoesNotContain("absent.pdf", xml);
             Assert.DoesNotContain("xmlns:xsi", xml);
             Assert.True(File.Exists(Path.Combine(dir, "Attachments", "msg1", Path.GetFileName(file))));
+
+            var current = Environment.CurrentDirectory;
+            try
+            {
+                Environment.CurrentDirectory = dir;
+                msg.XmlSerializeTo("message.xml");
+                Assert.True(File.Exists(Path.Combine(dir, "Attachments", "message", Path.GetFileName(file))));
+            }
+            finally { Environment.CurrentDirectory = current; }
         }
 
         [Fact]

@@ -229,6 +229,7 @@ namespace ValraFen
 				// CDO configuration fields carry the server, port, TLS choice and credentials for
 				// this send path.
 				msg.Fields["http://schemas.microsoft.com/cdo/configuration/smtpserver"] = this.SmtpServer;
+				SmtpMail.SmtpServer = this.SmtpServer;
 				msg.Fields["http://schemas.microsoft.com/cdo/configuration/smtpserverport"] = this.SmtpPort;
 
 				if (this.SmtpEncryptMode != SmtpEncryptMode.None)
@@ -251,8 +252,7 @@ namespace ValraFen
 			if (string.IsNullOrEmpty(fileName))
 				throw new ArgumentNullException("fileName");
 
-			// A bare file name gives an empty folder, and creating it then throws.
-			var folder = Path.GetDirectoryName(fileName);
+			var folder = Path.GetDirectoryName(Path.GetFullPath(fileName));
 			if (!Directory.Exists(folder))
 				Directory.CreateDirectory(folder);
 

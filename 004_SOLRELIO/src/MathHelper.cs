@@ -51,7 +51,7 @@ namespace SOLRELIO
             if (decimales < -8 || decimales > 8)
             {
                 throw new ArgumentOutOfRangeException(
-                    "number",
+                    "decimales",
                     "Le nombre ne peut être arrondi qu'avec une précision " +
                     "comprise entre -8 et +8 chiffres.");
             }

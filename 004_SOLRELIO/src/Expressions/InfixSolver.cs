@@ -131,6 +131,10 @@ namespace SOLRELIO.Expressions
 						HandleIdent(token, toPostfix);
 					}
 				}
+				else if (token == "-" && (_currentTokenIndex == 0 || PreviousTokenOpens())) {
+					// A "-" with no value before it is a negation; it pops nothing.
+					PushVerb("~");
+				}
 				else if (OperatorUtility.IsOperator(token)) {
 					// Operators of equal or higher precedence on the stack are applied first,
 					// which makes chains of equal precedence left-associative: "8-3-2" evaluates
@@ -290,6 +294,10 @@ namespace SOLRELIO.Expressions
 				case "-":
 					val = PerformMinus();
 					break;
+				case "~":
+					CheckThereIsEnoughPendingValue(1);
+					val = -PopValue();
+					break;
 				case "*":
 					val = PerformMult();
 					break;
@@ -332,15 +340,10 @@ namespace SOLRELIO.Expressions
 		}
 		double PerformMinus()
 		{
-			CheckThereIsEnoughPendingValue(1);
+			CheckThereIsEnoughPendingValue(2);
 			double operand2 = PopValue();
-			// "-" is binary when two values are pending and unary negation when only one is. "-5"
-			// gives -5, but in "2*-3" the 2 is consumed as well.
-			if (PendingValueCount > 0) {
-				double operand1 = PopValue();
-				return operand1 - operand2;
-			}
-			return -operand2;
+			double operand1 = PopValue();
+			return operand1 - operand2;
 		}
 		double PerformMult()
 		{
@@ -529,14 +532,26 @@ namespace SOLRELIO.Expressions
 
 		void SplitExpression(string expression)
 		{
-			// Tokens are split on OperatorUtility.Separators, which has no comparison characters,
-			// so "=", "<" and the rest never become separate tokens.
+			// Tokens are split on OperatorUtility.Separators, one character each; "<>", "<=" and
+			// ">=" are joined back into one token here.
 			var tokBuilder = new Tokenizer(expression, OperatorUtility.Separators);
-			_inputTokens = tokBuilder.Tokens;
+			var tokens = new List<string>(tokBuilder.Tokens);
+			for (int i = tokens.Count - 1; i > 0; i--) {
+				if (OperatorUtility.IsOperator(tokens[i - 1] + tokens[i])) {
+					tokens[i - 1] += tokens[i];
+					tokens.RemoveAt(i);
+				}
+			}
+			_inputTokens = tokens.ToArray();
 		}
 		string CurrentToken()
 		{
 			return _inputTokens[_currentTokenIndex];
+		}
+		bool PreviousTokenOpens()
+		{
+			string previous = _inputTokens[_currentTokenIndex - 1];
+			return previous == "(" || previous == "," || OperatorUtility.IsOperator(previous);
 		}
 		string NextToken()
 		{

@@ -8,10 +8,10 @@ namespace SOLRELIO.Expressions
 	internal static class OperatorUtility
 	{
 		/// <summary>
-		/// This list sets where the tokenizer splits an expression; whitespace and comparison
-		/// characters are not in it.
+		/// This list sets where the tokenizer splits an expression; whitespace is not in it.
+		/// "<>", "<=" and ">=" come out as two tokens that InfixSolver joins.
 		/// </summary>
-		public static readonly char[] Separators = new char[] { '+', '-', '*', '/', '%', '(', ')', ',' };
+		public static readonly char[] Separators = new char[] { '+', '-', '*', '/', '%', '(', ')', ',', '=', '<', '>' };
 
 		/// <summary>
 		/// Indique si la gauche passe avant la droite s'il doivent être exécuté.
@@ -24,7 +24,7 @@ namespace SOLRELIO.Expressions
 			int left = OperPrecedence(leftToken);
 			int right = OperPrecedence(rightToken);
 			// The ">=" makes equal precedence pop the left operator. "(" and names have precedence
-			// 0, so an incoming operator of precedence 3 or 4 never pops them.
+			// 0, so an incoming operator of precedence 2 to 5 never pops them.
 			return left >= right;
 		}
 		/// <summary>
@@ -35,9 +35,9 @@ namespace SOLRELIO.Expressions
 		/// <exception cref="Exception"><paramref name="token"/> n'est pas un opérateur.</exception>
 		private static int OperPrecedence(string token)
 		{
-			// Multi-character verbs cannot be ranked, and function names and "(" only reach here
-			// when the incoming token also has precedence 0, which no operator has.
-			if (token != null && token.Length == 1) {
+			// "<>", "<=" and ">=" rank with their first character. Function names and "(" only
+			// reach here when the incoming token also has precedence 0, which no operator has.
+			if (token != null && (token.Length == 1 || IsOperator(token))) {
 				return OperPrecedence(token[0]);
 			}
 			throw new Exception("Invalid operator: '" + token + "'");
@@ -49,7 +49,7 @@ namespace SOLRELIO.Expressions
 		/// <returns><see langword="true"/> si <paramref name="token"/> est un opérateur; sinon <see langword="false"/>.</returns>
 		public static bool IsOperator(string token)
 		{
-			return (token != null && token.Length == 1 && IsOperator(token[0]));
+			return (token != null && (token.Length == 1 ? IsOperator(token[0]) : token == "<>" || token == "<=" || token == ">="));
 		}
 		/// <summary>
 		/// Teste si <paramref name="token"/> est un séparateur de jetons dans une expression.
@@ -68,9 +68,12 @@ namespace SOLRELIO.Expressions
 		/// <returns>La valeur 4 possède une plus grande précédence que la valeur 3 et cette dernière plus grande précédence que 0. La valeur 0 est le niveau des noms de variables, de fonction, des constantes, des séparateurs ...</returns>
 		public static int OperPrecedence(char op)
 		{
-			// "*", "/" and "%" bind tighter than "+" and "-". Anything else, including "(", gets
-			// 0, so it is never popped by an incoming operator.
+			// "~" (the negation InfixSolver pushes for a unary "-") binds tightest, then "*", "/"
+			// and "%", then "+" and "-", then the comparisons. Anything else, including "(",
+			// gets 0, so it is never popped by an incoming operator.
 			switch (op) {
+				case '~':
+					return 5;
 				case '%':
 					return 4;
 				case '*':
@@ -81,6 +84,10 @@ namespace SOLRELIO.Expressions
 					return 3;
 				case '-':
 					return 3;
+				case '=':
+				case '<':
+				case '>':
+					return 2;
 				default:
 					return 0;
 			}
@@ -98,6 +105,9 @@ namespace SOLRELIO.Expressions
 				case '*':
 				case '/':
 				case '%':
+				case '=':
+				case '<':
+				case '>':
 					return 2;
 				default:
 					return 0;
@@ -116,6 +126,9 @@ namespace SOLRELIO.Expressions
 				case '*':
 				case '/':
 				case '%':
+				case '=':
+				case '<':
+				case '>':
 					return true;
 				default:
 					return false;

@@ -171,11 +171,16 @@ namespace SOLRELIO.Expressions
 
 			try {
 				Solver solver = new InfixSolver(_cells);
-				// If evaluation throws, the cell stays dirty and ErrorText is not set here; the
-				// next read of Value tries again.
+				// If evaluation throws, the cell stays dirty and keeps the message in ErrorText;
+				// the next read of Value tries again.
 				_value = solver.Eval(_formula);
 
 				_isDirty = false;
+				_errorText = string.Empty;
+			}
+			catch (Exception ex) {
+				_errorText = ex.Message;
+				throw;
 			}
 			finally {
 				_isComputing = false;

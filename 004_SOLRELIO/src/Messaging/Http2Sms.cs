@@ -41,7 +41,7 @@ namespace SOLRELIO.Messaging
 			req.ContentType = "text/plain";
 
 			// Any text that does not start with "OK" counts as a failure. A leading "KO\n" is
-			// stripped, and the password is masked before the text goes into the exception
+			// stripped, and a password that is set is masked before the text goes into the exception
 			// message.
 			var response = (HttpWebResponse)req.GetResponse();
 			using (var sr = new StreamReader(response.GetResponseStream(), Encoding.GetEncoding(1252))) {
@@ -50,7 +50,7 @@ namespace SOLRELIO.Messaging
 					if (responseStr.StartsWith("KO\n")) {
 						responseStr = responseStr.Substring(3);
 					}
-					throw new Exception(string.Format("SMS not sent : {0}", responseStr.Replace(Password, "******")));
+					throw new Exception(string.Format("SMS not sent : {0}", (string.IsNullOrEmpty(Password) ? responseStr : responseStr.Replace(Password, "******"))));
 				}
 			}
 

@@ -38,6 +38,7 @@ namespace SOLRELIO.Messaging
 			}
 
 			msg.Fields["http://schemas.microsoft.com/cdo/configuration/smtpserver"] = email.SmtpServer;
+			SmtpMail.SmtpServer = email.SmtpServer;
 			msg.Fields["http://schemas.microsoft.com/cdo/configuration/smtpserverport"] = email.SmtpPort;
 			if (email.SmtpEncrypt != SmtpEncryptMode.None) {
 				msg.Fields["http://schemas.microsoft.com/cdo/configuration/smtpusessl"] = "true";
