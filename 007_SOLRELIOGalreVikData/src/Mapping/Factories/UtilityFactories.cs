@@ -141,9 +141,6 @@ AND NumDoc Between @NumDocMin and @NumDocMax
         }
 
         /// <summary>
-        /// Returns {min, max}; Never returns {0, 0}, which its query does not use.
-        /// </summary>
-        /// <summary>
         /// The same work as GetCommandText, as PostgreSQL statements that return the number.
         /// </summary>
         private static string GetCommandTextPostgreSql(NewNumDocMode mode)
@@ -166,6 +163,9 @@ AND NumDoc BETWEEN @NumDocMin AND @NumDocMax";
             }
         }
 
+        /// <summary>
+        /// Returns {min, max}; Never returns {0, 0}, which its query does not use.
+        /// </summary>
         private static int[] GetNumDocRange(NewNumDocMode mode, DateTime dateDoc)
         {
             int min, max;
