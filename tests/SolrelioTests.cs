@@ -41,6 +41,10 @@ namespace SOLRELIO.GalreVik.Tests
             Assert.Equal(-6, solver.Eval("2 * -3"));
             Assert.Equal(-6, solver.Eval("2 * (-3)"));
             Assert.Equal(-1, solver.Eval("-2 + 1"));
+            Assert.Equal(-1, solver.Eval("max(-3, -1)"));
+            Assert.Null(solver.Eval("max(null, null)"));
+            Assert.Null(solver.Eval("min(null, null)"));
+            Assert.Equal(2, solver.Eval("min(null, 2)"));
             Assert.Equal("2 x 4 1 + * +", solver.PostFix("2 + x * (4 + 1)"));
         }
 
@@ -93,6 +97,7 @@ namespace SOLRELIO.GalreVik.Tests
             EAN13 parsed;
             Assert.False(EAN13.TryParse("123", out parsed));
             Assert.True(parsed.IsEmpty());
+            Assert.False(EAN13.TryParse("=017620422003", out parsed));
             Assert.Throws<ArgumentException>(() => new EAN13("3017620422004"));
         }
 
@@ -210,6 +215,7 @@ namespace SOLRELIO.GalreVik.Tests
         {
             var mail = new Email("127.0.0.1", port) { From = new EmailAddress("vente@example.com", "Ventes"), Subject = "Devis", Message = "<b>Bonjour</b>" };
             mail.To.Add(new EmailAddress("client@example.com"));
+            mail.To.Add(EmailAddress.Empty);
             mail.Cc.Add(new EmailAddress("cc@example.com", "Copie"));
             mail.Attachments.Add(attachment);
             return mail;
@@ -240,6 +246,15 @@ namespace SOLRELIO.GalreVik.Tests
             var xml = File.ReadAllText(Path.Combine(dir, "m.xml"));
             Assert.Contains("<CC>\"Copie\" &lt;cc@example.com&gt;</CC>", xml);
             Assert.True(File.Exists(Path.Combine(dir, "Attachments", "m", Path.GetFileName(file))));
+
+            var current = Environment.CurrentDirectory;
+            try
+            {
+                Environment.CurrentDirectory = dir;
+                NewEmail(25, file).XmlSerializeTo("n.xml");
+                Assert.True(File.Exists(Path.Combine(dir, "Attachments", "n", Path.GetFileName(file))));
+            }
+            finally { Environment.CurrentDirectory = current; }
         }
 
         [Fact]

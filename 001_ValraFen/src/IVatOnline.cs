@@ -3,7 +3,8 @@ namespace ValraFen
 	using System.Runtime.InteropServices;
 
 	/// <summary>
-	/// Result of a VAT number check. The fields are filled by Get.
+	/// Result of a VAT number check. The fields are filled by Get. The dual COM interface takes its
+	/// vtable layout from member order, so reordering or inserting members breaks compiled clients.
 	/// </summary>
 	[ComVisible(true)]
 	[Guid("C0530E97-4E4E-4150-AF9A-E5F185112792")]

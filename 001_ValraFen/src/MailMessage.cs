@@ -281,8 +281,10 @@ namespace ValraFen
 				if (File.Exists(attachment))
 				{
 					var fileNameOnly = Path.GetFileName(attachment);
+					// A file name already taken gets " (2)", " (3)"... added.
+					for (int i = 2; dto.Attachments.Contains(fileNameOnly); i++)
+						fileNameOnly = string.Format("{0} ({1}){2}", Path.GetFileNameWithoutExtension(attachment), i, Path.GetExtension(attachment));
 					var dest = Path.Combine(attachmentsFolder, fileNameOnly);
-					// Files with the same name overwrite each other, so the last copy wins.
 					File.Copy(attachment, dest, true);
 					dto.Attachments.Add(fileNameOnly);
 				}

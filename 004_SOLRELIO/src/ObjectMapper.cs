@@ -122,6 +122,7 @@ namespace SOLRELIO
         /// properties, keyed by name.
         /// </summary>
         protected static Dictionary<string, MapperMemberInfo> _memberInfos;
+        private static readonly object _sync = new object();
 
         /// <summary>
         /// Initialise les éléments de mapping
@@ -192,9 +193,11 @@ namespace SOLRELIO
         /// <param name="destination">L'objet destination où stocker les valeurs.</param>
         public static void Map(Object source, T destination)
         {
-            // Built lazily on the first Map call for this T and reused afterwards.
-            if (_memberInfos == null)
-                FillMemberInfo();
+            // Built lazily on the first Map call for this T and reused afterwards; the lock keeps
+            // a second thread from reading the dictionary while the first one fills it.
+            lock (_sync)
+                if (_memberInfos == null)
+                    FillMemberInfo();
 
             foreach (MapperMemberInfo member in _memberInfos.Values)
             {

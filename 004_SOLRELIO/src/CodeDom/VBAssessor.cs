@@ -67,10 +67,10 @@ namespace SOLRELIO.CodeDom
             CompilerResults result = _provider.CompileAssemblyFromSource(_cParams, codeSource);
 
             // S'il y a une erreur de compilation on lève une exception.
-            if (result.Errors.Count > 0)
+            if (result.Errors.HasErrors)
             {
-                // result.Errors also holds warnings, so any entry, warning or error, makes
-                // SetSource throw.
+                // result.Errors also holds warnings: only an error makes SetSource throw, and the
+                // message then lists every entry.
                 StringBuilder sb = new StringBuilder();
                 // Each entry's ToString() includes its location, number and text, one entry per
                 // line.

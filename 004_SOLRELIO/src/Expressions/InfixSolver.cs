@@ -465,12 +465,12 @@ namespace SOLRELIO.Expressions
 		{
 			CheckMinArgumentCount("max()", 2, argCount);
 
-			// The starting value is the lowest finite double, so NaN arguments, which never
-			// compare greater, are ignored unless every argument is NaN.
-			double max = Double.MinValue;
+			// NaN arguments, which never compare greater, are ignored; when every argument is NaN
+			// the result stays NaN, which Eval returns as null.
+			double max = Double.NaN;
 			for (int i = 0; i < argCount; i++) {
 				double val = PopValue();
-				if (val > max) {
+				if (val > max || double.IsNaN(max)) {
 					max = val;
 				}
 			}
@@ -480,10 +480,10 @@ namespace SOLRELIO.Expressions
 		{
 			CheckMinArgumentCount("min()", 2, argCount);
 
-			double min = Double.MaxValue;
+			double min = Double.NaN;
 			for (int i = 0; i < argCount; i++) {
 				double val = PopValue();
-				if (val < min) {
+				if (val < min || double.IsNaN(min)) {
 					min = val;
 				}
 			}

@@ -147,7 +147,7 @@ namespace SOLRELIO.Messaging
 				throw new ArgumentNullException(nameof(fileName));
 			}
 
-			string rootFolder = Path.GetDirectoryName(fileName);
+			string rootFolder = Path.GetDirectoryName(Path.GetFullPath(fileName));
 			if (!Directory.Exists(rootFolder)) {
 				Directory.CreateDirectory(rootFolder);
 			}
@@ -176,10 +176,12 @@ namespace SOLRELIO.Messaging
 			};
 
 			// Paths that no longer exist are skipped, and only the bare file name is recorded,
-			// relative to attachFolder. Two sources with the same file name overwrite one another.
+			// relative to attachFolder. A file name already taken gets " (2)", " (3)"... added.
 			foreach (string srcPath in Attachments) {
 				if (File.Exists(srcPath)) {
 					string attachName = Path.GetFileName(srcPath);
+					for (int i = 2; mail.Attachments.Contains(attachName); i++)
+						attachName = string.Format("{0} ({1}){2}", Path.GetFileNameWithoutExtension(srcPath), i, Path.GetExtension(srcPath));
 					string dstPath = Path.Combine(
 						attachFolder,
 						attachName);

@@ -36,7 +36,7 @@ namespace SOLRELIO.Messaging
 			// A display name with no address is refused. An empty address with no name is accepted
 			// and stands for Empty.
 			if (string.IsNullOrEmpty(email) && !string.IsNullOrEmpty(nom)) {
-				throw new ArgumentNullException(email);
+				throw new ArgumentNullException(nameof(email));
 			}
 			// Validation uses the DataAnnotations e-mail rule, so only a non-empty address is
 			// checked.

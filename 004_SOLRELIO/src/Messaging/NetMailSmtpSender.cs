@@ -21,14 +21,18 @@ namespace SOLRELIO.Messaging
 				msg.Subject = email.Subject;
 				msg.Body = email.Message;
 				msg.ReplyToList.Add(msg.From);
+				// Empty entries are left out, as GetAddressesCsv does.
 				foreach (EmailAddress address in email.To) {
-					msg.To.Add(NewMailAddress(address));
+					if (!string.IsNullOrEmpty(address.Email))
+						msg.To.Add(NewMailAddress(address));
 				}
 				foreach (EmailAddress address in email.Cc) {
-					msg.CC.Add(NewMailAddress(address));
+					if (!string.IsNullOrEmpty(address.Email))
+						msg.CC.Add(NewMailAddress(address));
 				}
 				foreach (EmailAddress address in email.Bcc) {
-					msg.Bcc.Add(NewMailAddress(address));
+					if (!string.IsNullOrEmpty(address.Email))
+						msg.Bcc.Add(NewMailAddress(address));
 				}
 				if (email.DeliveryReceipt) {
 					msg.DeliveryNotificationOptions = DeliveryNotificationOptions.OnSuccess;

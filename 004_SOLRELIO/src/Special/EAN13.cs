@@ -140,6 +140,10 @@ namespace SOLRELIO.Special
             if (text.Length != 13)
                 return false;
 
+            foreach (char c in text)
+                if (c < '0' || c > '9')
+                    return false;
+
             // The 13th character must equal the digit computed from the first 12.
             return ComputeCheckDigit(text) == CheckDigitOf(text);
         }
