@@ -60,6 +60,16 @@ namespace SOLRELIO.GalreVik.Tests
         }
 
         [Fact]
+        public void SavedRecordsWithTheSameIdAreEqualAndHashAlike()
+        {
+            var id = Guid.NewGuid();
+            var stock = new Stock().With("_id", id);
+            var casier = new Casier().With("_id", id);
+            Assert.True(stock.Equals(casier));
+            Assert.Equal(stock.GetHashCode(), casier.GetHashCode());
+        }
+
+        [Fact]
         public void CodeBarRegionsAreKeptPerEntityType()
         {
             Assert.Equal("25", CodeBarManager.GetRegion(EanEntityType.Tiers));
@@ -197,6 +207,19 @@ namespace SOLRELIO.GalreVik.Tests
             var ventil = doc.GetVentilTva(tva0);
             Assert.Equal(new[] { 177.58m, 46.55m, 4.37m }, new[] { ventil.Lignes[0].Base, ventil.Lignes[1].Base, ventil.Lignes[2].Base });
             Assert.Equal(new[] { 37.29m, 2.79m, 0m }, new[] { ventil.Lignes[0].MontantTva, ventil.Lignes[1].MontantTva, ventil.Lignes[2].MontantTva });
+        }
+
+        [Fact]
+        public void LineAmountsTakeTheDocumentDecimalsAndThePurchaseCost()
+        {
+            var options = new Options { NombreDecimalesQu = 2, NombreDecimalesPU = 3, NombreDecimalesDeviseReference = 2, TauxDeviseReference = 1m };
+            var doc = new Document(new Journal { TypeJou = new JouType { UsageJou = UsageJouEnum.Client } }, options, 1);
+            var line = doc.AddItem();
+            line.NombreUnites = 3; line.QuParUnite = 1; line.PrixUnitDev = 1.235m; line.PrixUnitAchatEurHtva = 0.8m;
+            line.Calculate();
+            Assert.Equal(3.71m, line.PrixBrutDev);
+            Assert.Equal(3.71m, line.PrixNetDev);
+            Assert.Equal(2.40m, line.PrixNetAchatEurHtva);
         }
 
         [Fact]

@@ -62,6 +62,40 @@ namespace SOLRELIO.GalreVik.Tests
         }
 
         [Fact]
+        public void ChildCollectionsAndLocalitiesAreSavedAndReloaded()
+        {
+            Guid idArticle, idTiers;
+            using (var context = _dossier.OpenContext())
+            {
+                var fournisseur = NewClient(context, "PFOU");
+                fournisseur.IsCli = false;
+                fournisseur.IsFou = true;
+                fournisseur.Adresses.Add(new AdresseLiv { Tiers = fournisseur, Nom = "Entrepôt", Pays = fournisseur.Pays });
+                context.Save(fournisseur);
+                var article = new Article { Reference = "ART-PF", LibelleFR = "Scie", TvaVente = context.TvaVentes.Get(t => t.Code == "21") };
+                foreach (var prix in new[] { 10m, 12m })
+                    article.PrixFou.Add(new ArtPrixFou { Article = article, Fournisseur = fournisseur, Unite = "PCE", Remarque = "Prix net", PrixAchatDev = prix });
+                context.Save(article);
+                context.Save(new Localite { Pays = fournisseur.Pays, CodePostal = "1000", Nom = "Bruxelles" });
+                idArticle = article.Id;
+                idTiers = fournisseur.Id;
+            }
+            using (var context = _dossier.OpenContext())
+            {
+                Assert.Equal("Entrepôt", context.Tiers.Get(idTiers).Adresses.Single().Nom);
+                var article = context.Articles.Get(idArticle);
+                Assert.Equal(2, article.PrixFou.Count);
+                article.PrixFou.RemoveAt(0);
+                context.Save(article);
+            }
+            using (var context = _dossier.OpenContext())
+            {
+                Assert.Single(context.Articles.Get(idArticle).PrixFou);
+                Assert.Equal("Bruxelles", context.Localites.Get(l => l.CodePostal == "1000").Nom);
+            }
+        }
+
+        [Fact]
         public void QueriesByKeyFilterOrderDistinctSqlAndDelete()
         {
             using (var context = _dossier.OpenContext())

@@ -118,8 +118,8 @@ namespace DFExtensTest
                     MessageBoxButton.OK, 
                     MessageBoxImage.Hand);
 
-                // Ferme la fenêtre :
-                Close();
+                // Ferme la fenêtre, une fois affichée (la fermer ici ferait échouer son Show) :
+                Dispatcher.BeginInvoke(new Action(Close));
             }
         }
 

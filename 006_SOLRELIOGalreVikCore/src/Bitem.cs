@@ -94,9 +94,8 @@ namespace SOLRELIO.GalreVik.Core
 
         public override int GetHashCode()
         {
-            // The runtime type is mixed in so that records of different types with the same Id
-            // hash apart.
-            return (Id.GetHashCode() * 397) ^ GetType().GetHashCode();
+            // Equals compares the Id alone, so the hash takes the Id alone too.
+            return Id.GetHashCode();
         }
 
         bool IEquatable<IBitem>.Equals(IBitem other)

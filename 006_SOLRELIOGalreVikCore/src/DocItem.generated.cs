@@ -548,13 +548,13 @@ namespace SOLRELIO.GalreVik.Core
 			// Total weight is always rounded to three decimals whatever the document settings, and
 			// is null when PoidsUnit or Qu is null.
 			PoidsTot = DecimalEx.StdRound(PoidsUnit * Qu, 3);
-			// The gross amount is rounded with the unit price decimals, not the document decimals.
-			PrixBrutDev = DecimalEx.StdRound(PrixUnitDev * Qu, nbDecPU);
+			// The gross amount is rounded with the document decimals; the unit price keeps its own.
+			PrixBrutDev = DecimalEx.StdRound(PrixUnitDev * Qu, nbDecDoc);
 
 			// A null RemiseUnitDev or Qu counts as no discount, so PrixNetDev then equals
 			// PrixBrutDev.
 			decimal remiseTot = (RemiseUnitDev * Qu) ?? 0;
-			PrixNetDev = PrixBrutDev - remiseTot;
+			PrixNetDev = DecimalEx.StdRound(PrixBrutDev - remiseTot, nbDecDoc);
 			// Percentage discounts replace the per-unit discount instead of adding to it, and are
 			// compounded, e.g. 100 with 10% and 5% gives 100 × 0.9 × 0.95 = 85.50.
 			if (PrcRemise.HasValue || PrcRemise2.HasValue) {
@@ -571,8 +571,8 @@ namespace SOLRELIO.GalreVik.Core
 			PrixTarifEurHtva = DecimalEx.StdRound(PrixTarifDev / taux, nbDecDev);
 			PrixVenteMinEurHtva = DecimalEx.StdRound(PrixVenteMinDev / taux, nbDecDev);
 			PrixUnitEurHtva = DecimalEx.StdRound(PrixUnitDev / taux, nbDecDev);
-			// The purchase net price gets the same value as the sales net price here.
-			PrixNetAchatEurHtva = DecimalEx.StdRound(PrixNetDev / taux, nbDecDev);
+			// The purchase net price is the unit purchase cost, already in base currency, times Qu.
+			PrixNetAchatEurHtva = DecimalEx.StdRound(PrixUnitAchatEurHtva * Qu, nbDecDev);
 			PrixNetEurHtva = DecimalEx.StdRound(PrixNetDev / taux, nbDecDev);
         }
     }

@@ -769,9 +769,9 @@ namespace SOLRELIO.GalreVik.Core
 
             // Base-currency amounts are kept at 4 decimals, independent of NombreDecimalesDoc.
             TotalAchatHtvaEur = (sumTotalAchatHtva + totalTaxesEur).StdRound(4);
-            TotalMatHtvaEur = sumMatHtva.StdRound(NombreDecimalesDoc);
+            TotalMatHtvaEur = sumMatHtva.StdRound(4);
             // Base = document amount / rate. For example, 110.00 at a rate of 1.1 gives 100.0000.
-            _totalHTvaEur = (TotalHtvaDev / taux).StdRound(4);
+            TotalHTvaEur = (TotalHtvaDev / taux).StdRound(4);
             // A null TotalTtcDev yields a null TotalTtcEur.
             TotalTtcEur = (TotalTtcDev / taux).StdRound(4);
         }

@@ -28,12 +28,27 @@ namespace SOLRELIO.GalreVik.Core {
         public bool Login(string username, string password) {
             using (var context = OpenContext()) {
                 var user = context.Utilisateurs.Get(username);
-                if (user == null || user.Password != (password ?? string.Empty)) {
+                if (user == null || !SamePassword(user.Password, password ?? string.Empty)) {
                     return false;
                 }
                 IdUtilisateur = user.Id;
                 return true;
             }
+        }
+
+        /// <summary>
+        /// Compares every character, whatever the first difference, so the time taken does not
+        /// tell how much of the password was right. A null stored password matches nothing.
+        /// </summary>
+        private static bool SamePassword(string stored, string given) {
+            if (stored == null) {
+                return false;
+            }
+            int diff = stored.Length ^ given.Length;
+            for (int i = 0; i < stored.Length && i < given.Length; i++) {
+                diff |= stored[i] ^ given[i];
+            }
+            return diff == 0;
         }
 
         public void Logout() {

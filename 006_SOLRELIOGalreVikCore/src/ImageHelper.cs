@@ -53,10 +53,11 @@ namespace SOLRELIO.GalreVik.Core
 					iHeight = maxHeight;
 				}
 
-				Image bmp = img.GetThumbnailImage(iWidth, iHeight, null, new IntPtr());
+				using (Image bmp = img.GetThumbnailImage(iWidth, iHeight, null, new IntPtr()))
 				using (MemoryStream msImg = new MemoryStream()) {
 					bmp.Save(msImg, ImageFormat.Jpeg);
-					Image newImage = Image.FromStream(msImg);
+					// The image reads its stream for as long as it lives, so it gets a copy of its own.
+					Image newImage = Image.FromStream(new MemoryStream(msImg.ToArray()));
 					return newImage;
 				}
 			}

@@ -37,53 +37,54 @@ namespace SOLRELIO.GalreVik.Core
         /// </summary>
         private void Load()
         {
-            RegistryKey regDossier = GetRegKey();
-
-            using (RegistryKey regOptions = regDossier.CreateSubKey("Options"))
+            using (RegistryKey regDossier = GetRegKey())
             {
-                this.LayoutFolder = GetString(regOptions, "UserReportsPath");
-                this.DBDPITime = GetString(regOptions, "DBDPITime");
-            }
+                using (RegistryKey regOptions = regDossier.CreateSubKey("Options"))
+                {
+                    this.LayoutFolder = GetString(regOptions, "UserReportsPath");
+                    this.DBDPITime = GetString(regOptions, "DBDPITime");
+                }
 
-            using (RegistryKey regOptions = regDossier.CreateSubKey("Preferences"))
-            {
-                // This reads the value named UserReportsPath under Preferences, a different subkey
-                // from the LayoutFolder value under Options. Save writes the same name, so change
-                // both together.
-                this.Preferences.FinderMaxRecords = GetInt(regOptions, "UserReportsPath");
-                this.Preferences.DesactiverRefreshAuto = GetBool(regOptions, "DesactiverRefreshAuto");
-                this.Preferences.DocCliShowDateMaj = GetBool(regOptions, "DocCliShowDateMaj");
-                this.Preferences.DocFouShowDateMaj = GetBool(regOptions, "DocFouShowDateMaj");
-                this.Preferences.DocCashShowDateMaj = GetBool(regOptions, "DocCashShowDateMaj");
-                this.Preferences.DocStockShowDateMaj = GetBool(regOptions, "DocStockShowDateMaj");
-                this.Preferences.DocFinShowDateMaj = GetBool(regOptions, "DocFinShowDateMaj");
-                this.Preferences.DesactiverWarningRendu = GetBool(regOptions, "DesactiverWarningRendu");
-                this.Preferences.DocCliAutoShowInfoArtStock = GetBool(regOptions, "DocCliAutoShowInfoArtStock");
-                this.Preferences.DocFouAutoShowInfoArtStock = GetBool(regOptions, "DocFouAutoShowInfoArtStock");
-                this.Preferences.DocCashAutoShowInfoArtStock = GetBool(regOptions, "DocCashAutoShowInfoArtStock");
-                this.Preferences.DocStockAutoShowInfoArtStock = GetBool(regOptions, "DocStockAutoShowInfoArtStock");
-            }
+                using (RegistryKey regOptions = regDossier.CreateSubKey("Preferences"))
+                {
+                    // This reads the value named UserReportsPath under Preferences, a different subkey
+                    // from the LayoutFolder value under Options. Save writes the same name, so change
+                    // both together.
+                    this.Preferences.FinderMaxRecords = GetInt(regOptions, "UserReportsPath");
+                    this.Preferences.DesactiverRefreshAuto = GetBool(regOptions, "DesactiverRefreshAuto");
+                    this.Preferences.DocCliShowDateMaj = GetBool(regOptions, "DocCliShowDateMaj");
+                    this.Preferences.DocFouShowDateMaj = GetBool(regOptions, "DocFouShowDateMaj");
+                    this.Preferences.DocCashShowDateMaj = GetBool(regOptions, "DocCashShowDateMaj");
+                    this.Preferences.DocStockShowDateMaj = GetBool(regOptions, "DocStockShowDateMaj");
+                    this.Preferences.DocFinShowDateMaj = GetBool(regOptions, "DocFinShowDateMaj");
+                    this.Preferences.DesactiverWarningRendu = GetBool(regOptions, "DesactiverWarningRendu");
+                    this.Preferences.DocCliAutoShowInfoArtStock = GetBool(regOptions, "DocCliAutoShowInfoArtStock");
+                    this.Preferences.DocFouAutoShowInfoArtStock = GetBool(regOptions, "DocFouAutoShowInfoArtStock");
+                    this.Preferences.DocCashAutoShowInfoArtStock = GetBool(regOptions, "DocCashAutoShowInfoArtStock");
+                    this.Preferences.DocStockAutoShowInfoArtStock = GetBool(regOptions, "DocStockAutoShowInfoArtStock");
+                }
 
-            using (RegistryKey regOptions = regDossier.CreateSubKey("Options"))
-            {
-                this.Journaux.JouFacDef = GetGuid(regOptions, "JouFacDef");
-                this.Journaux.JouTcaDef = GetGuid(regOptions, "JouTcaDef");
-                this.Journaux.JouCaiDef = GetGuid(regOptions, "JouCaiDef");
-            }
+                using (RegistryKey regOptions = regDossier.CreateSubKey("Options"))
+                {
+                    this.Journaux.JouFacDef = GetGuid(regOptions, "JouFacDef");
+                    this.Journaux.JouTcaDef = GetGuid(regOptions, "JouTcaDef");
+                    this.Journaux.JouCaiDef = GetGuid(regOptions, "JouCaiDef");
+                }
 
-            using (RegistryKey regOptions = regDossier.CreateSubKey("Options"))
-            {
-                this.Mail.UseDefaultMailClient = GetBool(regOptions, "UseDefMsgClient");
-                this.Mail.SenderName = GetString(regOptions, "SMTPDisplayName");
-                this.Mail.SenderMailAddress = GetString(regOptions, "SMTPEMailAddress");
-                this.Mail.CciAddress = GetString(regOptions, "SMTPCciAddress");
-                this.Mail.SmtpServer = GetString(regOptions, "SMTPServer");
-                this.Mail.SmtpPort = GetInt(regOptions, "SMTPServerPort");
-                // Any stored int is cast to the enum without a range check. A missing value gives
-                // the member with value 0.
-                this.Mail.SmtpEncrypt = (SmtpEncryption)GetInt(regOptions, "SMTPEncrypt");
-                this.Mail.SmtpUsername = GetString(regOptions, "SMTPUsername");
-                this.Mail.SmtpPassword = GetString(regOptions, "SMTPPassword");
+                using (RegistryKey regOptions = regDossier.CreateSubKey("Options"))
+                {
+                    this.Mail.UseDefaultMailClient = GetBool(regOptions, "UseDefMsgClient");
+                    this.Mail.SenderName = GetString(regOptions, "SMTPDisplayName");
+                    this.Mail.SenderMailAddress = GetString(regOptions, "SMTPEMailAddress");
+                    this.Mail.CciAddress = GetString(regOptions, "SMTPCciAddress");
+                    this.Mail.SmtpServer = GetString(regOptions, "SMTPServer");
+                    this.Mail.SmtpPort = GetInt(regOptions, "SMTPServerPort");
+                    // Any stored int is cast to the enum without a range check. A missing value gives
+                    // the member with value 0.
+                    this.Mail.SmtpEncrypt = (SmtpEncryption)GetInt(regOptions, "SMTPEncrypt");
+                    this.Mail.SmtpUsername = GetString(regOptions, "SMTPUsername");
+                    this.Mail.SmtpPassword = GetString(regOptions, "SMTPPassword");
+                }
             }
         }
 
@@ -93,48 +94,49 @@ namespace SOLRELIO.GalreVik.Core
         /// </summary>
         internal void Save()
         {
-            RegistryKey regDossier = GetRegKey();
-
-            using (RegistryKey regOptions = regDossier.CreateSubKey("Options"))
+            using (RegistryKey regDossier = GetRegKey())
             {
-                Save(regOptions, "UserReportsPath", this.LayoutFolder);
-                Save(regOptions, "DBDPITime", this.DBDPITime);
-            }
+                using (RegistryKey regOptions = regDossier.CreateSubKey("Options"))
+                {
+                    Save(regOptions, "UserReportsPath", this.LayoutFolder);
+                    Save(regOptions, "DBDPITime", this.DBDPITime);
+                }
 
-            using (RegistryKey regOptions = regDossier.CreateSubKey("Preferences"))
-            {
-                Save(regOptions, "UserReportsPath", this.Preferences.FinderMaxRecords);
-                Save(regOptions, "DesactiverRefreshAuto", this.Preferences.DesactiverRefreshAuto);
-                Save(regOptions, "DocCliShowDateMaj", this.Preferences.DocCliShowDateMaj);
-                Save(regOptions, "DocFouShowDateMaj", this.Preferences.DocFouShowDateMaj);
-                Save(regOptions, "DocCashShowDateMaj", this.Preferences.DocCashShowDateMaj);
-                Save(regOptions, "DocStockShowDateMaj", this.Preferences.DocStockShowDateMaj);
-                Save(regOptions, "DocFinShowDateMaj", this.Preferences.DocFinShowDateMaj);
-                Save(regOptions, "DesactiverWarningRendu", this.Preferences.DesactiverWarningRendu);
-                Save(regOptions, "DocCliAutoShowInfoArtStock", this.Preferences.DocCliAutoShowInfoArtStock);
-                Save(regOptions, "DocFouAutoShowInfoArtStock", this.Preferences.DocFouAutoShowInfoArtStock);
-                Save(regOptions, "DocCashAutoShowInfoArtStock", this.Preferences.DocCashAutoShowInfoArtStock);
-                Save(regOptions, "DocStockAutoShowInfoArtStock", this.Preferences.DocStockAutoShowInfoArtStock);
-            }
+                using (RegistryKey regOptions = regDossier.CreateSubKey("Preferences"))
+                {
+                    Save(regOptions, "UserReportsPath", this.Preferences.FinderMaxRecords);
+                    Save(regOptions, "DesactiverRefreshAuto", this.Preferences.DesactiverRefreshAuto);
+                    Save(regOptions, "DocCliShowDateMaj", this.Preferences.DocCliShowDateMaj);
+                    Save(regOptions, "DocFouShowDateMaj", this.Preferences.DocFouShowDateMaj);
+                    Save(regOptions, "DocCashShowDateMaj", this.Preferences.DocCashShowDateMaj);
+                    Save(regOptions, "DocStockShowDateMaj", this.Preferences.DocStockShowDateMaj);
+                    Save(regOptions, "DocFinShowDateMaj", this.Preferences.DocFinShowDateMaj);
+                    Save(regOptions, "DesactiverWarningRendu", this.Preferences.DesactiverWarningRendu);
+                    Save(regOptions, "DocCliAutoShowInfoArtStock", this.Preferences.DocCliAutoShowInfoArtStock);
+                    Save(regOptions, "DocFouAutoShowInfoArtStock", this.Preferences.DocFouAutoShowInfoArtStock);
+                    Save(regOptions, "DocCashAutoShowInfoArtStock", this.Preferences.DocCashAutoShowInfoArtStock);
+                    Save(regOptions, "DocStockAutoShowInfoArtStock", this.Preferences.DocStockAutoShowInfoArtStock);
+                }
 
-            using (RegistryKey regOptions = regDossier.CreateSubKey("Options"))
-            {
-                Save(regOptions, "JouFacDef", this.Journaux.JouFacDef);
-                Save(regOptions, "JouTcaDef", this.Journaux.JouTcaDef);
-                Save(regOptions, "JouCaiDef", this.Journaux.JouCaiDef);
-            }
+                using (RegistryKey regOptions = regDossier.CreateSubKey("Options"))
+                {
+                    Save(regOptions, "JouFacDef", this.Journaux.JouFacDef);
+                    Save(regOptions, "JouTcaDef", this.Journaux.JouTcaDef);
+                    Save(regOptions, "JouCaiDef", this.Journaux.JouCaiDef);
+                }
 
-            using (RegistryKey regOptions = regDossier.CreateSubKey("Options"))
-            {
-                Save(regOptions, "UseDefMsgClient", this.Mail.UseDefaultMailClient);
-                Save(regOptions, "SMTPDisplayName", this.Mail.SenderName);
-                Save(regOptions, "SMTPEMailAddress", this.Mail.SenderMailAddress);
-                Save(regOptions, "SMTPCciAddress", this.Mail.CciAddress);
-                Save(regOptions, "SMTPServer", this.Mail.SmtpServer);
-                Save(regOptions, "SMTPServerPort", this.Mail.SmtpPort);
-                Save(regOptions, "SMTPEncrypt", (int)this.Mail.SmtpEncrypt);
-                Save(regOptions, "SMTPUsername", this.Mail.SmtpUsername);
-                Save(regOptions, "SMTPPassword", this.Mail.SmtpPassword);
+                using (RegistryKey regOptions = regDossier.CreateSubKey("Options"))
+                {
+                    Save(regOptions, "UseDefMsgClient", this.Mail.UseDefaultMailClient);
+                    Save(regOptions, "SMTPDisplayName", this.Mail.SenderName);
+                    Save(regOptions, "SMTPEMailAddress", this.Mail.SenderMailAddress);
+                    Save(regOptions, "SMTPCciAddress", this.Mail.CciAddress);
+                    Save(regOptions, "SMTPServer", this.Mail.SmtpServer);
+                    Save(regOptions, "SMTPServerPort", this.Mail.SmtpPort);
+                    Save(regOptions, "SMTPEncrypt", (int)this.Mail.SmtpEncrypt);
+                    Save(regOptions, "SMTPUsername", this.Mail.SmtpUsername);
+                    Save(regOptions, "SMTPPassword", this.Mail.SmtpPassword);
+                }
             }
         }
 

@@ -35,13 +35,15 @@ namespace SOLRELIO.GalreVik.Data
 				where s.ProviderName == "GalreVik"
 				select s.Name;
 			
-			var registryKey = Registry.CurrentUser.OpenSubKey(
-				_galreVikRegKeyBase + "Connections");
-			// Without the registry key, only config dossiers are listed; Union also drops names
-			// present in both sources.
-			if (registryKey != null)
-				configDossiers = configDossiers.Union(
-					registryKey.GetValueNames());
+			using (var registryKey = Registry.CurrentUser.OpenSubKey(
+				_galreVikRegKeyBase + "Connections"))
+			{
+				// Without the registry key, only config dossiers are listed; Union also drops names
+				// present in both sources.
+				if (registryKey != null)
+					configDossiers = configDossiers.Union(
+						registryKey.GetValueNames());
+			}
 			return configDossiers.OrderBy(x => x).ToArray();
 		}
 
@@ -49,14 +51,16 @@ namespace SOLRELIO.GalreVik.Data
 		{
 			// 1ère priorité : la clé de registre spécifique à
 			// l'utilisateur courant de Windows (machine spécifique)
-			var registryKey = Registry.CurrentUser.OpenSubKey(
-				_galreVikRegKeyBase + "Connections");
-			if (registryKey != null)
+			using (var registryKey = Registry.CurrentUser.OpenSubKey(
+				_galreVikRegKeyBase + "Connections"))
 			{
-				var connectionString = registryKey.GetValue(name) as string;
-				// An empty registry value falls through to the config file instead of returning.
-				if (!string.IsNullOrEmpty(connectionString))
-					return RemoveProvider(connectionString);
+				if (registryKey != null)
+				{
+					var connectionString = registryKey.GetValue(name) as string;
+					// An empty registry value falls through to the config file instead of returning.
+					if (!string.IsNullOrEmpty(connectionString))
+						return RemoveProvider(connectionString);
+				}
 			}
 			
 			// 2ème priorité : le fichier de configuration (global)

@@ -16,13 +16,12 @@ namespace SOLRELIO.GalreVik.Data
 			// a supplier reference.
 			Map(x => x.RefArtFou).Length(REFARTFOU_LENGTH).Unique();
 			Map(x => x.DelaiLivraison);
-			Map(x => x.Unite).Length(10).Unique();
+			Map(x => x.Unite).Length(10);
 			Map(x => x.PrixAchatDev);
 			Map(x => x.QuAchatMin);
 			Map(x => x.QuParUniteAchat);
 			Map(x => x.DateEffet);
-			// Also unique table-wide, so duplicate remarks are rejected by the schema.
-			Map(x => x.Remarque).Unique();
+			Map(x => x.Remarque);
 
 			MapPostFields();
 		}

@@ -136,9 +136,7 @@ namespace SOLRELIO.GalreVik.Data
 			// Inverse means each child row's own Article reference sets IdArticle; AllDeleteOrphan
 			// deletes keys removed from the collection.
 			HasMany(x => x.Cles).KeyColumn("IdArticle").OrderBy("Cle").Inverse().Cascade.AllDeleteOrphan();
-			// Cascade.All without orphan delete: removing a supplier price from the list leaves
-			// its row in the table.
-			HasMany(x => x.PrixFou).KeyColumn("IdArticle").OrderBy("IdFournisseur").Inverse().Cascade.All();
+			HasMany(x => x.PrixFou).KeyColumn("IdArticle").OrderBy("IdFournisseur").Inverse().Cascade.AllDeleteOrphan();
 			HasMany(x => x.Taxes).KeyColumn("IdArticle").OrderBy("IdTaxe").Inverse().Cascade.AllDeleteOrphan();
 			HasMany(x => x.Images).KeyColumn("IdArticle").OrderBy("Ordre").Inverse().Cascade.AllDeleteOrphan().LazyLoad();
 

@@ -12,7 +12,7 @@ using System.Reflection;
 namespace SOLRELIO.GalreVik.Data
 {
     public class GalreVikConvention :
-        IPropertyConvention
+        IPropertyConvention, IReferenceConvention
     {
         public void Apply(IPropertyInstance instance)
         {

@@ -19,7 +19,7 @@ namespace SOLRELIO.GalreVik.Data
       // Pays.Code must stay unique.
       References(x => x.Pays, "CodePays").PropertyRef(m => m.Code);
 
-      Map(x => x.CodePostal).Length(3).Not.Nullable();
+      Map(x => x.CodePostal).Length(15).Not.Nullable();
       Map(x => x.Nom).Column("Localite");
 
       Map(x => x.System);

@@ -38,13 +38,16 @@ namespace SOLRELIO.GalreVik.Data
         /// </summary>
         public static void CloseAll()
         {
-            // Disposes every cached factory; the dictionary is then set to null, so any later
-            // GetFactory call throws a NullReferenceException.
-            foreach (ISessionFactory sessionFactory in _sessionFactory.Values)
+            // Disposes every cached factory and empties the cache, so a later GetFactory call
+            // builds a new one.
+            lock (_sessionFactory)
             {
-                sessionFactory.Dispose();
+                foreach (ISessionFactory sessionFactory in _sessionFactory.Values)
+                {
+                    sessionFactory.Dispose();
+                }
+                _sessionFactory.Clear();
             }
-            _sessionFactory = null;
         }
 
 #endregion
@@ -53,15 +56,18 @@ namespace SOLRELIO.GalreVik.Data
 
         private static ISessionFactory GetFactoryInternal(string name, bool create)
         {
-            // The cache check and insertion are not locked, so concurrent first calls for one name
-            // may build two factories.
-            if (!_sessionFactory.TryGetValue(name, out ISessionFactory sessionFactory))
+            // The cache check and insertion are locked, so concurrent first calls for one name
+            // build one factory.
+            lock (_sessionFactory)
             {
-                sessionFactory = BuildSessionFactory(name, create);
-                _sessionFactory[name] = sessionFactory;
-            }
+                if (!_sessionFactory.TryGetValue(name, out ISessionFactory sessionFactory))
+                {
+                    sessionFactory = BuildSessionFactory(name, create);
+                    _sessionFactory[name] = sessionFactory;
+                }
 
-            return sessionFactory;
+                return sessionFactory;
+            }
         }
 
         private static ISessionFactory BuildSessionFactory(string name, bool create)
@@ -111,7 +117,7 @@ namespace SOLRELIO.GalreVik.Data
              new SchemaExport(config).Create(false, true);
         }
 
-        private static Dictionary<string, ISessionFactory> _sessionFactory
+        private static readonly Dictionary<string, ISessionFactory> _sessionFactory
             = new Dictionary<string, ISessionFactory>();
 
 #endregion

@@ -107,8 +107,8 @@ namespace SOLRELIO.GalreVik.Data.Mapping.Factories
                 if (AppConfig.UsePostgreSql)
                     return Convert.ToInt32(cmd.ExecuteScalar());
 
-                // In Never mode the read and increment happen in one batch inside the session's
-                // transaction.
+                // In Never mode the read and increment happen in one UPDATE, so two sessions can't
+                // read the same counter.
                 cmd.ExecuteNonQuery();
 
                 // For Month or Year the value is the highest existing number in range plus one,
@@ -123,8 +123,7 @@ namespace SOLRELIO.GalreVik.Data.Mapping.Factories
             {
                 case NewNumDocMode.Never:
                     return
-                        @"SELECT @NumDoc = NumProchainDocument FROM Journaux WHERE IdJournal = @IdJournal
-UPDATE Journaux SET NumProchainDocument = @NumDoc + 1 WHERE IdJournal = @IdJournal";
+                        @"UPDATE Journaux SET @NumDoc = NumProchainDocument, NumProchainDocument = NumProchainDocument + 1 WHERE IdJournal = @IdJournal";
                 // When no document exists in the range the first number is min + 1, e.g. 24030001,
                 // never min itself.
                 case NewNumDocMode.Month:
