@@ -518,7 +518,6 @@ namespace SOLRELIO.GalreVik.Core
         public virtual void Calculate() {
 			// Document must be set before this runs, since the rounding precision comes from it.
 			int nbDecQu = this.Document.NombreDecimalesQu;
-			int nbDecPU = this.Document.NombreDecimalesPU;
 			int nbDecDoc = this.Document.NombreDecimalesDoc;
 
 			// Qu is NombreUnites times QuParUnite, rounded to the document's quantity decimals; it
