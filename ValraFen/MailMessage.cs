@@ -145,8 +145,8 @@ namespace ValraFen
 					msg.Headers.Add("Disposition-Notification-To", readReceipt);
 				}
 
-				foreach (string a in this.Attachments)
-					msg.Attachments.Add(new Mail.Attachment(a));
+				foreach (string attachment in this.Attachments)
+					msg.Attachments.Add(new Mail.Attachment(attachment));
 
 				using (var client = new Mail.SmtpClient(this.SmtpServer, this.SmtpPort)
 				{
@@ -223,8 +223,8 @@ namespace ValraFen
 				if (this.ReadReceipt)
 					msg.Headers["Disposition-Notification-To"] = replyTo;
 
-				foreach (string p in this.Attachments)
-					msg.Attachments.Add(new MailAttachment(p));
+				foreach (string attachment in this.Attachments)
+					msg.Attachments.Add(new MailAttachment(attachment));
 
 				// CDO configuration fields carry the server, port, TLS choice and credentials for
 				// this send path.
@@ -295,13 +295,13 @@ namespace ValraFen
 			// written.
 			namespaces.Add("", "");
 
-			var x = new XmlSerializer(typeof(MailMessageDto));
+			var serializer = new XmlSerializer(typeof(MailMessageDto));
 			var settings = new System.Xml.XmlWriterSettings { Encoding = System.Text.Encoding.UTF8, Indent = true };
 
 			using (var stream = File.Create(fileName))
 			using (var writer = System.Xml.XmlWriter.Create(stream, settings))
 			{
-				x.Serialize(writer, dto, namespaces);
+				serializer.Serialize(writer, dto, namespaces);
 			}
 		}
 
@@ -311,9 +311,8 @@ namespace ValraFen
 		private string CreateMessageId()
 		{
 			var id = Guid.NewGuid().ToString("N");
-			var domain = this.SmtpServer;
 
-			return String.Format("<{0}@{1}>", id, domain);
+			return String.Format("<{0}@{1}>", id, this.SmtpServer);
 		}
 	}
 }

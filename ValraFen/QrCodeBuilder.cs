@@ -27,7 +27,7 @@ namespace ValraFen
 			var payload = new PayloadGenerator.PhoneNumber(phoneNumber);
 			using (var qrGenerator = new QRCodeGenerator())
 			using (var qrCodeData = qrGenerator.CreateQrCode(payload, QRCodeGenerator.ECCLevel.Q))
-			using (var qrCode= new BitmapByteQRCode(qrCodeData))
+			using (var qrCode = new BitmapByteQRCode(qrCodeData))
 				return qrCode.GetGraphic(20);
 		}
 
@@ -48,10 +48,7 @@ namespace ValraFen
 			using (var qrGenerator = new QRCodeGenerator())
 			using (var qrCodeData = qrGenerator.CreateQrCode(payload))
 			using (var qrCode = new BitmapByteQRCode(qrCodeData))
-			{
-				var bytes = qrCode.GetGraphic(20);
-				return bytes;
-			}
+				return qrCode.GetGraphic(20);
 		}
 	}
 }
