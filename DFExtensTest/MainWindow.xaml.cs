@@ -108,7 +108,7 @@ namespace DFExtensTest
                 _galrevikApp = new GalreVikApp();
 
                 // Charge les dossiers enregistrés :
-                Dossiers = _galrevikApp.GetRegistredDossiers().OrderBy(list => list);
+                Dossiers = _galrevikApp.GetRegistredDossiers().OrderBy(name => name);
             }
             catch (Exception ex)
             {
@@ -132,7 +132,7 @@ namespace DFExtensTest
         /// </summary>
         /// <param name="sender">Déclencheur de l'évènement.</param>
         /// <param name="e">Arguments de l'évènement.</param>
-        private void button1_Click(object sender, RoutedEventArgs e)
+        private void OpenButton_Click(object sender, RoutedEventArgs e)
         {
             // The password box is cleared as soon as OpenDossier returns, whether the sign-in
             // succeeds or is rejected; if OpenDossier throws, the box keeps its content. ParamSoc
