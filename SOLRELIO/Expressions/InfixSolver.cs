@@ -229,7 +229,7 @@ namespace SOLRELIO.Expressions
 				double? val = GetValue(token);
 				// A variable with no value becomes NaN, so the null state spreads through
 				// arithmetic until Eval turns it back into null.
-				PushValue(!val.HasValue ? double.NaN : (double)val.GetValueOrDefault());
+				PushValue(val ?? double.NaN);
 			}
 		}
 

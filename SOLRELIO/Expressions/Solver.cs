@@ -42,7 +42,7 @@ namespace SOLRELIO.Expressions
 		{
 			// A decimal is converted to double, which can lose precision beyond about 15
 			// significant digits.
-			SetValue(name, value.HasValue ? (double?)(double)value.GetValueOrDefault() : default(double?));
+			SetValue(name, (double?)value);
 		}
 		public void SetValue(string name, double? value)
 		{

@@ -45,7 +45,7 @@ namespace SOLRELIO.Expressions
         {
             // Converting to double can round, because decimal holds more significant digits than
             // double does.
-            SetValue(name, value.HasValue ? (double)value.GetValueOrDefault() : (double?)null);
+            SetValue(name, (double?)value);
         }
 
         /// <summary>

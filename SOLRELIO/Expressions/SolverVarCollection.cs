@@ -30,7 +30,7 @@ namespace SOLRELIO.Expressions
         /// <param name="value">The value.</param>
         public void SetValue(string name, decimal? value)
         {
-            SetValue(name, value.HasValue ? (double)value.GetValueOrDefault() : (double?)null);
+            SetValue(name, (double?)value);
         }
 
         /// <summary>

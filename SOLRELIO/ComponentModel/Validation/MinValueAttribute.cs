@@ -45,10 +45,10 @@ namespace SOLRELIO.ComponentModel.Validation
 
             // Reference types such as strings fail rather than convert, so "5" is invalid, while
             // null passes above.
-            ValueType value2 = value as ValueType;
+            ValueType number = value as ValueType;
             // The comparison is inclusive: with MinValue(0), 0 passes and -0.5 fails. A value type
             // that is not IConvertible throws InvalidCastException.
-            return (value2 != null) && (System.Convert.ToDouble(value2) >= System.Convert.ToDouble(this.Minimum));
+            return (number != null) && (System.Convert.ToDouble(number) >= System.Convert.ToDouble(this.Minimum));
         }
 
         public override string FormatErrorMessage(string name)
