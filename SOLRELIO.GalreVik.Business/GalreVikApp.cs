@@ -68,9 +68,8 @@ namespace SOLRELIO.GalreVik.Business
         /// <summary>Closes a dossier.</summary>
         public void CloseDossier(Dossier dossier)
 		{
-			string name=dossier.Name;
 			// This only drops the cache entry. A name that isn't cached is ignored.
-			_dossiers.Remove(name);
+			_dossiers.Remove(dossier.Name);
 		}
 
 		/// <summary>Closes all dossiers.</summary>
