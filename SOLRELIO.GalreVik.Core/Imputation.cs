@@ -4,7 +4,7 @@ using SOLRELIO;
 namespace SOLRELIO.GalreVik.Core
 {
     [Serializable]
-    public class Imputation : global::SOLRELIO.GalreVik.Core.AuditableBitem
+    public class Imputation : AuditableBitem
     {
         private string _code;
 		public virtual string Code {

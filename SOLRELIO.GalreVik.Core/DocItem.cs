@@ -6,7 +6,7 @@ using SOLRELIO;
 namespace SOLRELIO.GalreVik.Core
 {
     [Serializable]
-    public class DocItem : global::SOLRELIO.GalreVik.Core.AuditableBitem
+    public class DocItem : AuditableBitem
     {
         /// <summary>
         /// Kept parameterless for serialization and persistence; code should use the constructor

@@ -4,7 +4,7 @@ using SOLRELIO;
 namespace SOLRELIO.GalreVik.Core
 {
     [Serializable]
-    public class JouType : global::SOLRELIO.GalreVik.Core.AuditableBitem
+    public class JouType : AuditableBitem
     {
         private string _code;
 		public virtual string Code {
