@@ -4,7 +4,7 @@ namespace SOLRELIO.GalreVik.Core
 {
     /// <summary>
     /// Audit fields are protected with private setters. Outside code reads them only through the
-    /// explicit IAuditable members and changes them only through SetAutitValues.
+    /// explicit IAuditable members and changes them only through SetAuditValues.
     /// </summary>
     [Serializable]
     public abstract class AuditableBitem : Bitem, IAuditable
@@ -46,7 +46,7 @@ namespace SOLRELIO.GalreVik.Core
 
         /// <summary>
         /// Created and modified times share one local DateTime.Now reading, so a new object starts
-        /// with both equal. CreatedBy, ModifiedBy and Owner stay null until SetAutitValues runs.
+        /// with both equal. CreatedBy, ModifiedBy and Owner stay null until SetAuditValues runs.
         /// </summary>
         public AuditableBitem()
         {
@@ -66,7 +66,7 @@ namespace SOLRELIO.GalreVik.Core
         /// every call, so it follows the last user passed in. A null user clears ModifiedBy and
         /// Owner.
         /// </summary>
-        void IAuditable.SetAutitValues(bool isNew, Guid? idUtilisateur)
+        void IAuditable.SetAuditValues(bool isNew, Guid? idUtilisateur)
         {
             DateTime now = DateTime.Now;
             if (isNew)

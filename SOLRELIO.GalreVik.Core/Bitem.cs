@@ -120,11 +120,11 @@ namespace SOLRELIO.GalreVik.Core
             {
                 StringBuilder errors = new StringBuilder();
                 // Non-public properties are validated as well as public ones.
-                PropertyInfo[] pros = this.GetType().GetProperties(BindingFlags.IgnoreCase | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                PropertyInfo[] properties = this.GetType().GetProperties(BindingFlags.IgnoreCase | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
 
-                foreach (PropertyInfo pro in pros)
+                foreach (PropertyInfo property in properties)
                 {
-                    string text = this.Validate(pro);
+                    string text = this.Validate(property);
                     if (!string.IsNullOrEmpty(text))
                     {
                         if (errors.Length == 0)
@@ -135,7 +135,7 @@ namespace SOLRELIO.GalreVik.Core
                             errors.Append(Properties.Resources.CantSaveCauseErrors);
                         }
                         errors.AppendLine().AppendLine();
-                        errors.AppendFormat("*** {0} ***", FriendlyNames.GetFiendlyName(pro.Name)).AppendLine();
+                        errors.AppendFormat("*** {0} ***", FriendlyNames.GetFriendlyName(property.Name)).AppendLine();
                         errors.Append(text);
                     }
                 }
@@ -143,10 +143,10 @@ namespace SOLRELIO.GalreVik.Core
             }
             else
             {
-                PropertyInfo pro = this.GetType().GetProperty(propertyName, BindingFlags.IgnoreCase | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-                if (pro != null)
+                PropertyInfo property = this.GetType().GetProperty(propertyName, BindingFlags.IgnoreCase | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (property != null)
                 {
-                    return this.Validate(pro);
+                    return this.Validate(property);
                 }
             }
             // An unknown property name gives null rather than an empty string.

@@ -13,7 +13,7 @@ namespace SOLRELIO.GalreVik.Core
         DateTime ModifiedOn { get; }
         Guid? ModifiedBy { get; }
 
-        void SetAutitValues(bool isNew, Guid? idUtilisateur);
+        void SetAuditValues(bool isNew, Guid? idUtilisateur);
     }
 
     /// <summary>An entity with a bar code, which the data layer generates on save when empty.</summary>

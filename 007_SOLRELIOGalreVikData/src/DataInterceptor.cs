@@ -16,7 +16,7 @@ namespace SOLRELIO.GalreVik.Data
     public class DataInterceptor : EmptyInterceptor
     {
         /// <summary>
-        /// Null when no user is known; it is passed as is to SetAutitValues.
+        /// Null when no user is known; it is passed as is to SetAuditValues.
         /// </summary>
         readonly Guid? _idUtilisateur;
 
@@ -84,7 +84,7 @@ namespace SOLRELIO.GalreVik.Data
 
             if (entity is IAuditable audited)
             {
-                audited.SetAutitValues(isNew, _idUtilisateur);
+                audited.SetAuditValues(isNew, _idUtilisateur);
                 _auditeChanged = true;
             }
         }

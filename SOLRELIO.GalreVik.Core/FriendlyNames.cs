@@ -4,7 +4,7 @@ namespace SOLRELIO.GalreVik.Core
 {
     public static class FriendlyNames
     {
-        public static string GetFiendlyName(string propertyName)
+        public static string GetFriendlyName(string propertyName)
         {
             string friendlyName = PropertyFriendlyNames.ResourceManager.GetString(propertyName);
             if (!string.IsNullOrEmpty(friendlyName))
