@@ -47,9 +47,9 @@ namespace SOLRELIO.GalreVik.Core
 				int iWidth = maxWidth;
 				// Integer math, scaled to the width first. 800x600 with max 200x200 gives 200x150.
 				// 600x800 gives 266 high, so it falls back to 150x200.
-				int iHeight = (int)(img.Height * maxWidth / img.Width);
+				int iHeight = img.Height * maxWidth / img.Width;
 				if (iHeight > maxHeight) {
-					iWidth = (int)(img.Width * maxHeight / img.Height);
+					iWidth = img.Width * maxHeight / img.Height;
 					iHeight = maxHeight;
 				}
 
@@ -57,8 +57,7 @@ namespace SOLRELIO.GalreVik.Core
 				using (MemoryStream msImg = new MemoryStream()) {
 					bmp.Save(msImg, ImageFormat.Jpeg);
 					// The image reads its stream for as long as it lives, so it gets a copy of its own.
-					Image newImage = Image.FromStream(new MemoryStream(msImg.ToArray()));
-					return newImage;
+					return Image.FromStream(new MemoryStream(msImg.ToArray()));
 				}
 			}
 		}
