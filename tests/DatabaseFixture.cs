@@ -17,7 +17,7 @@ namespace SOLRELIO.GalreVik.Tests
         {
             Execute("postgres", "DROP DATABASE IF EXISTS galrevik_test WITH (FORCE)");
             Execute("postgres", "CREATE DATABASE galrevik_test");
-            var sql = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "007_SOLRELIOGalreVikData", "sql");
+            var sql = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "SOLRELIO.GalreVik.Data", "sql");
             Execute("galrevik_test", File.ReadAllText(Path.Combine(sql, "schema.postgresql.sql")));
             Execute("galrevik_test", File.ReadAllText(Path.Combine(sql, "seed.postgresql.sql")));
             Execute("galrevik_test", "ALTER TABLE Tiers ADD COLUMN Couleur varchar(20); INSERT INTO ChampsExtDB (TableName, FieldName, Ordre) VALUES ('Tiers', 'Couleur', 1)");
