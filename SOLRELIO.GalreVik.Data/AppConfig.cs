@@ -82,10 +82,10 @@ namespace SOLRELIO.GalreVik.Data
 			string fullConnectionString)
 		{
 			// Registry strings carry OLE DB keys that are stripped before returning.
-			var b = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = fullConnectionString };
-			b.Remove("provider");
-			b.Remove("datatypecompatibility");
-			return b.ConnectionString;
+			var builder = new System.Data.Common.DbConnectionStringBuilder { ConnectionString = fullConnectionString };
+			builder.Remove("provider");
+			builder.Remove("datatypecompatibility");
+			return builder.ConnectionString;
 		}
 	}
 }

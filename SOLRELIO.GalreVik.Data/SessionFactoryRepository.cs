@@ -40,13 +40,13 @@ namespace SOLRELIO.GalreVik.Data
         {
             // Disposes every cached factory and empties the cache, so a later GetFactory call
             // builds a new one.
-            lock (_sessionFactory)
+            lock (_sessionFactories)
             {
-                foreach (ISessionFactory sessionFactory in _sessionFactory.Values)
+                foreach (ISessionFactory sessionFactory in _sessionFactories.Values)
                 {
                     sessionFactory.Dispose();
                 }
-                _sessionFactory.Clear();
+                _sessionFactories.Clear();
             }
         }
 
@@ -58,12 +58,12 @@ namespace SOLRELIO.GalreVik.Data
         {
             // The cache check and insertion are locked, so concurrent first calls for one name
             // build one factory.
-            lock (_sessionFactory)
+            lock (_sessionFactories)
             {
-                if (!_sessionFactory.TryGetValue(name, out ISessionFactory sessionFactory))
+                if (!_sessionFactories.TryGetValue(name, out ISessionFactory sessionFactory))
                 {
                     sessionFactory = BuildSessionFactory(name, create);
-                    _sessionFactory[name] = sessionFactory;
+                    _sessionFactories[name] = sessionFactory;
                 }
 
                 return sessionFactory;
@@ -117,7 +117,7 @@ namespace SOLRELIO.GalreVik.Data
              new SchemaExport(config).Create(false, true);
         }
 
-        private static readonly Dictionary<string, ISessionFactory> _sessionFactory
+        private static readonly Dictionary<string, ISessionFactory> _sessionFactories
             = new Dictionary<string, ISessionFactory>();
 
 #endregion
