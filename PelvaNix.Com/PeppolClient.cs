@@ -121,18 +121,17 @@ namespace PelvaNix.Com {
     /// is cast by its numeric value.
     /// </summary>
     private PeppolResult CreatePeppolResult(ActionResult result, bool readDoc) {
-      var pr = new PeppolResult() {
+      return new PeppolResult() {
         Success = result.Success,
         ErrorText = result.ErrorText,
         Id = result.Id?.ToString(),
         DocStatus = result.StatusCode == HttpStatusCode.NotFound ? (readDoc ? PeppolDocStatus.DocNotFound : PeppolDocStatus.CliNotFound) : (PeppolDocStatus)result.DocStatus
       };
-      return pr;
     }
 
     private PeppolSupplierResult CreatePeppolSupplierResult(ActionResult<SupplierInfo> result) {
       // With no Content, SupplierId becomes "" and Names stays null. Two names become "A; B".
-      var pr = new PeppolSupplierResult {
+      return new PeppolSupplierResult {
         Success = result.Success,
         ErrorText = result.ErrorText,
         RequestId = result.RequestId,
@@ -143,11 +142,10 @@ namespace PelvaNix.Com {
         Names = result.Content != null ? string.Join("; ", result.Content.Names) : null,
         IsPeppolReceiver = result.Content?.IsPeppolReceiver ?? false
       };
-      return pr;
     }
 
     private PeppolCustomerResult CreatePeppolCustomerResult(ActionResult<CustomerInfo> result) {
-      var pr = new PeppolCustomerResult {
+      return new PeppolCustomerResult {
         Success = result.Success,
         ErrorText = result.ErrorText,
         RequestId = result.RequestId,
@@ -155,7 +153,6 @@ namespace PelvaNix.Com {
         CustomerId = $"{result.Content?.Id}",
         CustomerReference = result.Content?.CustomerReference
       };
-      return pr;
     }
 
     /// <summary>
