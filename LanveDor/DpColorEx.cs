@@ -11,9 +11,9 @@ namespace LanveDor
         /// </summary>
         public static Color FromVbColor(int vbColor)
         {
-            int red = (int)vbColor & 0xFF;
-            int green = (int)((vbColor & 0xFF00) >> 8);
-            int blue = (int)((vbColor & 0xFF0000) >> 16);
+            int red = vbColor & 0xFF;
+            int green = (vbColor & 0xFF00) >> 8;
+            int blue = (vbColor & 0xFF0000) >> 16;
             return Color.FromArgb(red, green, blue);
         }
 

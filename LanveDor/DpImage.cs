@@ -2,7 +2,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Runtime.InteropServices;
 using LanveDor.Graphics;
-using Core = LanveDor.Graphics.ImageManager;
 
 namespace LanveDor
 {
@@ -16,7 +15,7 @@ namespace LanveDor
         /// Stays null until Load or FromBytes succeeds. Every other member dereferences it, so
         /// calling them first fails.
         /// </summary>
-        Core _image;
+        ImageManager _image;
 
         public int Width
         {
@@ -48,7 +47,7 @@ namespace LanveDor
 
         public void Load(string file)
         {
-            _image = new Core(file);
+            _image = new ImageManager(file);
         }
 
         /// <summary>
@@ -60,7 +59,7 @@ namespace LanveDor
             if (image == null)
                 throw new System.ArgumentNullException("image");
 
-            _image = new Core(image);
+            _image = new ImageManager(image);
         }
 
         public void SetResolution(float xDpi, float yDpi)
