@@ -72,8 +72,8 @@ namespace SOLRELIO.Messaging
 		/// </summary>
 		public static bool IsValid(string email)
 		{
-			var regEx = new EmailAddressAttribute();
-			return regEx.IsValid(email);
+			var attribute = new EmailAddressAttribute();
+			return attribute.IsValid(email);
 		}
 
 	}
