@@ -188,9 +188,9 @@ namespace SOLRELIO.GalreVik.Core
         private Guid? GetGuid(RegistryKey key, string valueName)
         {
             Guid? guid = null;
-            Guid tmp;
-            if (Guid.TryParse(key.GetValue(valueName) as string, out tmp))
-                guid = tmp;
+            Guid parsed;
+            if (Guid.TryParse(key.GetValue(valueName) as string, out parsed))
+                guid = parsed;
             return guid;
         }
 

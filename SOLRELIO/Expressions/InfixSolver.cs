@@ -429,13 +429,12 @@ namespace SOLRELIO.Expressions
 			// Arguments come off the stack in reverse order. The result is iif(condition,
 			// whenTrue, whenFalse), where any non-zero condition counts as true. All three
 			// arguments are evaluated first.
-			double operand1 = PopValue();
-			double operand2 = PopValue();
-			double val = PopValue();
+			double whenFalse = PopValue();
+			double whenTrue = PopValue();
+			double condition = PopValue();
 
 			// Compute le résultat
-			double res = (val != 0) ? operand2 : operand1;
-			return res;
+			return (condition != 0) ? whenTrue : whenFalse;
 		}
 		double PerformInt(int argCount)
 		{

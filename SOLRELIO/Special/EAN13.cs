@@ -258,21 +258,21 @@ namespace SOLRELIO.Special
 
             // Digits at even indexes weigh 1 and digits at odd indexes weigh 3. Characters past
             // index 11 are ignored, so a full 13-character code can be passed in.
-            int sum = 0;
+            int evenSum = 0;
             for (int i = 0; i < 12; i += 2)
             {
-                sum += DigitOf(text, i);
+                evenSum += DigitOf(text, i);
             }
 
-            int sum1 = 0;
+            int oddSum = 0;
             for (int i = 1; i < 12; i += 2)
             {
-                sum1 += DigitOf(text, i);
+                oddSum += DigitOf(text, i);
             }
             // Example 123456789012: 26 + 22*3 = 92, and 10 - 2 = 8. A remainder of 0 would give
             // 10, which is written as 0.
-            int r = 10 - ((sum + sum1*3) % 10);
-            if (r != 10) return r.ToString();
+            int checkDigit = 10 - ((evenSum + oddSum*3) % 10);
+            if (checkDigit != 10) return checkDigit.ToString();
             return "0";
         }
 
