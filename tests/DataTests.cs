@@ -8,7 +8,7 @@ using Xunit;
 
 namespace SOLRELIO.GalreVik.Tests
 {
-    /// <summary>Core and Data jobs through Dossier.OpenContext() on the PostgreSQL test dossier.</summary>
+    /// <summary>Core and Data work through Dossier.OpenContext() on the PostgreSQL test dossier.</summary>
     [Collection("database")]
     public class DataTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace SOLRELIO.GalreVik.Tests
 {
-    /// <summary>The jobs of the 003 window, through GalreVikApp as MainWindow calls it.</summary>
+    /// <summary>What the 003 window does, through GalreVikApp as MainWindow calls it.</summary>
     [Collection("database")]
     public class ProgramTests
     {
