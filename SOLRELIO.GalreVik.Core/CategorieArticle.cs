@@ -207,7 +207,7 @@ namespace SOLRELIO.GalreVik.Core
             // the chosen language becomes an empty segment, as in "Outils/", but a root with no
             // label returns null. A label that itself contains "/" cannot be told apart from a
             // level break.
-            if (Parent != null && Parent != null)
+            if (Parent != null)
                 return string.Format("{0}/{1}", Parent.FullName(codeLangue), Libelle(codeLangue));
             else
                 return Libelle(codeLangue);
